@@ -1,0 +1,248 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using CalloutMarkers;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.Display;
+using Dalsatra.SmartExporter.Properties;
+using B = ESRI.ArcGIS.Geoprocessing;
+using C = ESRI.ArcGIS.Geometry;
+using D=ESRI.ArcGIS.Output;
+using E = ESRI.ArcGIS.esriSystem;
+using G = System.IO;
+
+namespace Dalsatra.SmartExporter
+{
+	/// <summary>
+	/// The fixed GUID is the COM identity registered with /codebase. Changing it leaves the old
+	/// registration pointing at a class that no longer exists.
+	/// </summary>
+	[Guid("E1A8A3E4-9611-42eb-B987-A3F890F88592")]
+	public class DxfExporter : D.IExport, D.ISettingsInRegistry, IOutputRasterSettings
+	{
+		private double pixelsPerInch;
+		private E.IStepProgressor stepProgressor;
+		private string exportFileName;
+		private E.ITrackCancel trackCancel;
+		private C.IEnvelope exportFrame;
+		private ExportOptions settings;
+		private int reSampleRatio;
+		private string _FileExtension;
+
+		#region Component Category Registration
+
+		/// <summary>
+		/// regasm calls this to add the class to the Exports component category, which is how the
+		/// platform lists it as an export format.
+		/// </summary>
+		[ComRegisterFunction]
+		static void RegisterFunction(string regKey)
+		{
+			ESRI.ArcGIS.ADF.CATIDs.Exports.Register(regKey);
+		}
+
+		[ComUnregisterFunction]
+		static void UnregisterFunction(string regKey)
+		{
+			ESRI.ArcGIS.ADF.CATIDs.Exports.Unregister(regKey);
+		}
+
+		#endregion
+
+		public DxfExporter()
+		{
+			SetSettings(new ExportOptions());
+			FileExtension = Resources.DxfFileExtension;
+		}
+
+		public double Resolution
+		{
+			get { return pixelsPerInch; }
+			set { pixelsPerInch = value; }
+		}
+
+		public E.IStepProgressor StepProgressor
+		{
+			private get { return stepProgressor; }
+			set { stepProgressor = value; }
+		}
+
+		public string ExportFileName
+		{
+			get { return exportFileName; }
+			set { exportFileName = value; }
+		}
+
+		/// <summary>
+		/// Always returns 0. Cancellation is reported through TrackCancel instead.
+		/// </summary>
+		public int StartExporting()
+		{
+			RunExport();
+
+			//cancel export if user has canceled
+			if (!TrackCancel.Continue()) TrackCancel.Cancel();
+			return 0;
+		}
+
+		public int Priority { get { return 0; } }
+
+		public string Filter
+		{
+			get { return Name + Resources.FileTypeFilterDelimiter + FileExtension + Resources.FileExtensionFilterDelimiter + FileExtension; }
+		}
+
+		public void FinishExporting()
+		{
+		}
+
+
+		public E.ITrackCancel TrackCancel
+		{
+			private get { return trackCancel; }
+			set { trackCancel = value; }
+		}
+
+		public void Cleanup()
+		{
+		}
+
+		public string Name { get { return Resources.ExportFormatNamePrefix + FileExtension.ToUpperInvariant() + Resources.ExportFormatNameSuffix; } }
+
+		public C.IEnvelope PixelBounds
+		{
+			get { return exportFrame; }
+			set { exportFrame = value; }
+		}
+
+		internal ExportOptions GetSettings()
+		{
+			return settings;
+		}
+
+		private void SetSettings(ExportOptions value)
+		{
+			settings = value;
+		}
+
+		public void RestoreForCurrentUser(string registryPath)
+		{
+			// Settings are keyed by registry path plus Name, and Name is built from FileExtension,
+			// so changing either moves where settings are stored.
+			GetSettings().LoadSettings(registryPath + "\\" + Name);
+		}
+
+		public void StoreForCurrentUser(string registryPath)
+		{
+			GetSettings().SaveSettings(registryPath + "\\" + Name);
+		}
+
+		public void RestoreDefault()
+		{
+			GetSettings().ResetDefaults();
+		}
+
+		public int ResampleRatio
+		{
+			get { return reSampleRatio; }
+			set { reSampleRatio = value; }
+		}
+
+		public string FileExtension
+		{
+			get { return _FileExtension; }
+			private set { _FileExtension = value; }
+		}
+
+
+		#region Export Methods
+
+		public void RunExport()
+		{
+			// Snapshot every map's flag first, so exactly the original state can be put back after
+			// export.
+			bool[] symbleLevelsUsedStatuses = new bool[ArcMapHelper.GetDocument().Maps.Count];
+			for (int mapIdx = 0; mapIdx < ArcMapHelper.GetDocument().Maps.Count; mapIdx++)
+			{
+				symbleLevelsUsedStatuses[mapIdx] = ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels;
+				if (ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels)
+				{
+					// Only maps that use symbol levels are changed and redrawn.
+					ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels = false;
+					((IActiveView)ArcMapHelper.GetDocument().Maps[mapIdx]).Refresh();
+				}
+			}
+
+			var currentPageLayout = ArcMapHelper.GetDocument().ActiveView as IPageLayout;
+			if (currentPageLayout != null)
+			{
+				// Zoom to the whole page so the export covers the full layout.
+				currentPageLayout.ZoomToWhole();
+			}
+
+			if (!GetSettings().GetIncludeZ())
+			{
+				// Single-file export: page count 0 and index -1 mean the whole document.
+				MapExporter.ExportDocument(ArcMapHelper.GetDocument(), GetSettings(), ExportFileName, 0, -1);
+			}
+			else
+			{
+				B.IGeoProcessor2 gp = new B.GeoProcessorClass();
+				try
+				{
+					gp.AddToolbox(G.Path.Combine(ProductInfo.AssemblyDirectory, Resources.ToolboxFolder, Resources.PrintingGeoProcessingTools));
+				}
+				catch
+				{
+					MessageBox.Show(ArcMapHelper.GetOwnerWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					throw new G.IOException(Resources.ErrorExporting);
+				}
+
+				// Pages are 1-based for the tool and 0-based (i) for ExportDocument.
+				int pageCount = new PrintAndExportClass().get_PageCount((IActiveView)ArcMapHelper.GetDocument().PageLayout);
+				for (int i = 0; i < pageCount; i++)
+				{
+					var page = i + 1;
+					try
+					{
+						var parameters = new E.VarArrayClass();
+						parameters.Add((long)page);
+						gp.Execute(Resources.PrintAndExportPdfToolName, parameters, null);
+					}
+					catch
+					{
+						MessageBox.Show(ArcMapHelper.GetOwnerWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						throw new G.IOException(Resources.ErrorExporting);
+					}
+					// Example: "plan.dxf" on page 2 becomes "plan" + separator + "2" + ".dxf".
+					// Invariant digits keep file names the same under any culture.
+					var fileName = G.Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + G.Path.GetExtension(ExportFileName));
+					// A false result skips the remaining pages, but symbol levels are still
+					// restored below.
+					if (!MapExporter.ExportDocument(ArcMapHelper.GetDocument(), GetSettings(), fileName, pageCount, i))
+					{
+						break;
+					}
+				}
+			}
+
+			//reset map symbol level setting here
+			for (int i = 0; i < ArcMapHelper.GetDocument().Maps.Count; i++)
+			{
+				// Only maps whose flag differs from the snapshot are written and refreshed.
+				if (ArcMapHelper.GetDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
+				{
+					ArcMapHelper.GetDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
+					((IActiveView)ArcMapHelper.GetDocument().Maps[i]).Refresh();
+				}
+			}
+
+			//do this last to avoid losing screen position setting
+			if (currentPageLayout != null)
+				ArcMapHelper.GetDocument().ActiveView.Refresh();
+		}
+
+
+		#endregion
+	}
+}
