@@ -37,10 +37,10 @@ namespace CalloutMarkers
 				}
 				// Text size comes back in display units and is multiplied by the display unit
 				// scale to reach map units, as are margins, gap and tolerance below.
-				textSymbol.GetTextSize(display.get_hDC(), (ITransformation)display.get_DisplayTransformation(), text, ref textWidth, ref textHeight);
+				textSymbol.GetTextSize(display.hDC, (ITransformation)display.DisplayTransformation, text, ref textWidth, ref textHeight);
 				textWidth = textWidth * display.GetDisplayUnitScale();
 				textHeight = textHeight * display.GetDisplayUnitScale();
-				textSymbol.GetTextSize(display.get_hDC(), (ITransformation)display.get_DisplayTransformation(), Strings.StringTable.StringEntry218(), ref sampleWidth, ref sampleHeight);
+				textSymbol.GetTextSize(display.hDC, (ITransformation)display.DisplayTransformation, Strings.StringTable.StringEntry218(), ref sampleWidth, ref sampleHeight);
 				// Half the width of a sample string is the horizontal run of the three- and
 				// four-point leader kinks.
 				double indent = (sampleWidth * 0.5) * display.GetDisplayUnitScale();
@@ -98,10 +98,10 @@ namespace CalloutMarkers
 				// of 2 and 3 it is 45 wide.
 				double boxWidth = textWidth + ((margins.LeftMargin + margins.RightMargin) * display.GetDisplayUnitScale());
 				double boxHeight = textHeight + ((margins.BottomMargin + margins.TopMargin) * display.GetDisplayUnitScale());
-				Vector2D lowerLeft = textOrigin.Offset(-margins.LeftMargin * display.GetDisplayUnitScale(), -margins.BottomMargin * display.GetDisplayUnitScale());
-				Vector2D lowerRight = lowerLeft.Offset(boxWidth, 0);
-				Vector2D upperLeft = lowerLeft.Offset(0, boxHeight);
-				Vector2D upperRight = lowerLeft.Offset(boxWidth, boxHeight);
+				Vector2D lowerLeft = textOrigin.AddXY(-margins.LeftMargin * display.GetDisplayUnitScale(), -margins.BottomMargin * display.GetDisplayUnitScale());
+				Vector2D lowerRight = lowerLeft.AddXY(boxWidth, 0);
+				Vector2D upperLeft = lowerLeft.AddXY(0, boxHeight);
+				Vector2D upperRight = lowerLeft.AddXY(boxWidth, boxHeight);
 				// Degrees become radians here; each corner is rotated about the label position,
 				// not the box centre.
 				double angle = (display.GetTextAngle(textSymbol) * 3.1415926535897931) / 180;
@@ -111,21 +111,21 @@ namespace CalloutMarkers
 				upperLeft = upperLeft.RotateAround(angle, origin);
 				textBox = new PolygonClass();
 				IPointCollection boxPoints = (IPointCollection)textBox;
-				boxPoints.AddPoint(lowerLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-				boxPoints.AddPoint(lowerRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-				boxPoints.AddPoint(upperRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-				boxPoints.AddPoint(upperLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+				boxPoints.AddPoint(lowerLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+				boxPoints.AddPoint(lowerRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+				boxPoints.AddPoint(upperRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+				boxPoints.AddPoint(upperLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 				// The first corner is repeated to close the ring.
-				boxPoints.AddPoint(lowerLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-				textBox.SpatialReference = display.get_DisplayTransformation().SpatialReference;
+				boxPoints.AddPoint(lowerLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+				textBox.SpatialReference = display.DisplayTransformation.SpatialReference;
 				((ITopologicalOperator)textBox).Simplify();
 				double gap = callout.Gap * display.GetDisplayUnitScale();
 				// The gap moves each corner outward along the text direction, left corners
 				// backwards and right corners forwards, so the bar and leader stand off the box.
-				Vector2D gapLowerLeft = lowerLeft.MoveAlong(-gap, angle);
-				Vector2D gapLowerRight = lowerRight.MoveAlong(gap, angle);
-				Vector2D gapUpperLeft = upperLeft.MoveAlong(-gap, angle);
-				Vector2D gapUpperRight = upperRight.MoveAlong(gap, angle);
+				Vector2D gapLowerLeft = lowerLeft.MoveByPolar(-gap, angle);
+				Vector2D gapLowerRight = lowerRight.MoveByPolar(gap, angle);
+				Vector2D gapUpperLeft = upperLeft.MoveByPolar(-gap, angle);
+				Vector2D gapUpperRight = upperRight.MoveByPolar(gap, angle);
 				Vector2D anchor = new Vector2D(callout.AnchorPoint.X, callout.AnchorPoint.Y);
 				double toLowerLeft = anchor.DistanceTo(gapLowerLeft);
 				double toUpperLeft = anchor.DistanceTo(gapUpperLeft);
@@ -140,7 +140,7 @@ namespace CalloutMarkers
 				{
 					leftSide = !leftSide;
 				}
-				accentBar = new PolylinePolylineFactory();
+				accentBar = new PolylineClass();
 				IPointCollection barPoints = (IPointCollection)accentBar;
 				if (leftSide)
 				{
@@ -148,33 +148,33 @@ namespace CalloutMarkers
 					// into an L that runs under or over the text edge.
 					if (callout.Style == esriLineCalloutStyle.esriLCSUnderline && toLowerLeft <= toUpperLeft)
 					{
-						barPoints.AddPoint(lowerLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						barPoints.AddPoint(lowerLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
-					barPoints.AddPoint(gapLowerLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-					barPoints.AddPoint(gapUpperLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					barPoints.AddPoint(gapLowerLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+					barPoints.AddPoint(gapUpperLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					if (callout.Style == esriLineCalloutStyle.esriLCSUnderline && toUpperLeft < toLowerLeft)
 					{
-						barPoints.AddPoint(upperLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						barPoints.AddPoint(upperLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 				}
 				else
 				{
 					if (callout.Style == esriLineCalloutStyle.esriLCSUnderline && toLowerRight <= toUpperRight)
 					{
-						barPoints.AddPoint(lowerRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						barPoints.AddPoint(lowerRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
-					barPoints.AddPoint(gapLowerRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
-					barPoints.AddPoint(gapUpperRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					barPoints.AddPoint(gapLowerRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+					barPoints.AddPoint(gapUpperRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					if (callout.Style == esriLineCalloutStyle.esriLCSUnderline && toUpperRight < toLowerRight)
 					{
-						barPoints.AddPoint(upperRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						barPoints.AddPoint(upperRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 				}
-				accentBar.SpatialReference = display.get_DisplayTransformation().SpatialReference;
+				accentBar.SpatialReference = display.DisplayTransformation.SpatialReference;
 				((ITopologicalOperator)accentBar).Simplify();
 				leader = new PolylineClass();
 				IPointCollection leaderPoints = (IPointCollection)leader;
-				leaderPoints.AddPoint(anchor.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+				leaderPoints.AddPoint(anchor.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 				// Midpoints of the gapped edges, where the midpoint, three- and four-point leaders
 				// end.
 				Vector2D leftMiddle = (gapLowerLeft + gapUpperLeft).Scale(0.5);
@@ -189,18 +189,18 @@ namespace CalloutMarkers
 							{
 								// With equal distances the upper corner is used, unlike the bar,
 								// which picks the lower corner on a tie.
-								leaderPoints.AddPoint(gapLowerLeft.MoveAlong(-indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+								leaderPoints.AddPoint(gapLowerLeft.MoveByPolar(-indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 							}
 							else
 							{
-								leaderPoints.AddPoint(gapUpperLeft.MoveAlong(-indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+								leaderPoints.AddPoint(gapUpperLeft.MoveByPolar(-indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 							}
 						}
 						if (callout.Style == esriLineCalloutStyle.esriLCSThreePoint || callout.Style == esriLineCalloutStyle.esriLCSFourPoint)
 						{
-							leaderPoints.AddPoint(leftMiddle.MoveAlong(-indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+							leaderPoints.AddPoint(leftMiddle.MoveByPolar(-indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 						}
-						leaderPoints.AddPoint(leftMiddle.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						leaderPoints.AddPoint(leftMiddle.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 					else
 					{
@@ -208,18 +208,18 @@ namespace CalloutMarkers
 						{
 							if (toLowerRight < toUpperRight)
 							{
-								leaderPoints.AddPoint(gapLowerRight.MoveAlong(indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+								leaderPoints.AddPoint(gapLowerRight.MoveByPolar(indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 							}
 							else
 							{
-								leaderPoints.AddPoint(gapUpperRight.MoveAlong(indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+								leaderPoints.AddPoint(gapUpperRight.MoveByPolar(indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 							}
 						}
 						if (callout.Style == esriLineCalloutStyle.esriLCSThreePoint || callout.Style == esriLineCalloutStyle.esriLCSFourPoint)
 						{
-							leaderPoints.AddPoint(rightMiddle.MoveAlong(indent, angle).ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+							leaderPoints.AddPoint(rightMiddle.MoveByPolar(indent, angle).ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 						}
-						leaderPoints.AddPoint(rightMiddle.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						leaderPoints.AddPoint(rightMiddle.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 				}
 				else if (leftSide)
@@ -228,20 +228,20 @@ namespace CalloutMarkers
 					// gapped corner on the chosen side.
 					if (toLowerLeft < toUpperLeft)
 					{
-						leaderPoints.AddPoint(gapLowerLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						leaderPoints.AddPoint(gapLowerLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 					else
 					{
-						leaderPoints.AddPoint(gapUpperLeft.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						leaderPoints.AddPoint(gapUpperLeft.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 				}
 				else if (toLowerRight < toUpperRight)
 				{
-					leaderPoints.AddPoint(gapLowerRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					leaderPoints.AddPoint(gapLowerRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 				}
 				else
 				{
-					leaderPoints.AddPoint(gapUpperRight.ToPoint(), ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					leaderPoints.AddPoint(gapUpperRight.ToPoint(), ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 				}
 				// The leader is replaced by an empty polyline when it has fewer than two points,
 				// when the anchor lies inside the box, or when its ends are closer than the leader
@@ -269,7 +269,7 @@ namespace CalloutMarkers
 				{
 					leader = new PolylineClass();
 				}
-				leader.SpatialReference = display.get_DisplayTransformation().SpatialReference;
+				leader.SpatialReference = display.DisplayTransformation.SpatialReference;
 				((ITopologicalOperator)leader).Simplify();
 				succeeded = true;
 			}

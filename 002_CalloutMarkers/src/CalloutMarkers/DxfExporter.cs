@@ -199,7 +199,7 @@ namespace CalloutMarkers
           // TransformPointsFF reads and writes x,y pairs of doubles starting at the referenced
           // element, so these calls depend on Y directly following X in Point2D. If either
           // transform throws, the point stays at 0,0.
-          display.get_DisplayTransformation().TransformPointsFF(esriTransformDirection.esriTransformForward, 1, ref source.X, ref device.X);
+          display.DisplayTransformation.TransformPointsFF(esriTransformDirection.esriTransformForward, 1, ref source.X, ref device.X);
           display.GetPageView().ScreenDisplay.DisplayTransformation.TransformPointsFF(esriTransformDirection.esriTransformReverse, 1, ref target.X, ref device.X);
         }
         catch
@@ -244,23 +244,23 @@ namespace CalloutMarkers
     /// <summary>
     /// Returns the grid to snap to, or null. A grid is returned only if GetClosePolylines is set,
     /// the grid from GetTracker().B() is a projected grid, and its spatial reference is null or
-    /// equal to that of GetTracker().a(). In addition, GetTracker().a() must be the page view, and
+    /// equal to that of GetTracker().GetMap(). In addition, GetTracker().GetMap() must be the page view, and
     /// the grid must be a Graticule or MeasuredGrid.
     /// </summary>
     private static IMapGrid GetActiveGrid(ExportDisplay display)
     {
       if (!display.GetContext().GetSettings().GetClosePolylines())
         return (IMapGrid) null;
-      IMapGrid imapGrid = display.GetTracker()?.B();
+      IMapGrid imapGrid = display.GetTracker()?.GetMapGrid();
       if (imapGrid == null)
         return (IMapGrid) null;
       if (!(imapGrid is IProjectedGrid projectedGrid))
         return (IMapGrid) null;
-      if (projectedGrid.SpatialReference != null && !((ESRI.ArcGIS.esriSystem.IClone) projectedGrid.SpatialReference).IsEqual((ESRI.ArcGIS.esriSystem.IClone) display.GetTracker().a().SpatialReference))
+      if (projectedGrid.SpatialReference != null && !((ESRI.ArcGIS.esriSystem.IClone) projectedGrid.SpatialReference).IsEqual((ESRI.ArcGIS.esriSystem.IClone) display.GetTracker().GetMap().SpatialReference))
         imapGrid = (IMapGrid) null;
       if (imapGrid == null)
         return (IMapGrid) null;
-      return display.GetTracker().a() != display.GetPageView() || !(imapGrid is ESRI.ArcGIS.Carto.Graticule) && !(imapGrid is ESRI.ArcGIS.Carto.MeasuredGrid) ? (IMapGrid) null : imapGrid;
+      return display.GetTracker().GetMap() != display.GetPageView() || !(imapGrid is ESRI.ArcGIS.Carto.Graticule) && !(imapGrid is ESRI.ArcGIS.Carto.MeasuredGrid) ? (IMapGrid) null : imapGrid;
     }
 
     /// <summary>
@@ -292,7 +292,7 @@ namespace CalloutMarkers
       if (!(grid is IMeasuredGrid measuredGrid))
         return Vector2.Zero;
       Vector2 location = this.ConvertPoint(point, display);
-      return DxfExporter.SnapToGrid(display.GetTracker().a(), measuredGrid, location, true, true) - location;
+      return DxfExporter.SnapToGrid(display.GetTracker().GetMap(), measuredGrid, location, true, true) - location;
     }
 
     public void ExportPolyline(IPolycurve curve, ILineSymbol symbol, ExportDisplay display)
@@ -363,7 +363,7 @@ namespace CalloutMarkers
             Vector2 vertex = vertices[vertexIndex];
             // With both flags false, SnapToGrid returns the vertex unchanged.
             if (grid != null && !isClosed && grid is IMeasuredGrid measuredGrid)
-              vertex = DxfExporter.SnapToGrid(display.GetTracker().a(), measuredGrid, vertex, snapX, snapY);
+              vertex = DxfExporter.SnapToGrid(display.GetTracker().GetMap(), measuredGrid, vertex, snapX, snapY);
             lwPolyline.Vertexes.Add(new LwPolylineVertex(vertex.X, vertex.Y, 0.0));
           }
           // Width and line type are set only outside SingleThinLine mode and for positive widths.
@@ -385,9 +385,9 @@ namespace CalloutMarkers
     public void ExportPolygon(IPolygon polygon, IFillSymbol symbol, ExportDisplay display)
     {
       this.ReportProgress(display.GetLabel());
-      // One offset, taken at GetTracker().b(), shifts every ring vertex alike. A null marker skips
+      // One offset, taken at GetTracker().GetPoint(), shifts every ring vertex alike. A null marker skips
       // the tick-mark symbol check.
-      Vector2 offset = display.GetTracker()?.b() != null ? this.GetTickMarkOffset(display, display.GetTracker().b(), (IMarkerSymbol) null) : Vector2.Zero;
+      Vector2 offset = display.GetTracker()?.GetPoint() != null ? this.GetTickMarkOffset(display, display.GetTracker().GetPoint(), (IMarkerSymbol) null) : Vector2.Zero;
       bool hasNonLinear = false;
       ((ISegmentCollection) polygon).HasNonLinearSegments(ref hasNonLinear);
       if (hasNonLinear)
@@ -511,7 +511,7 @@ namespace CalloutMarkers
         return;
       this.ReportProgress(display.GetLabel());
       // Text angle, plus the source display's rotation, minus the page's rotation.
-      double rotation = display.GetTextAngle(symbol) + display.get_DisplayTransformation().Rotation - display.GetPageView().ScreenDisplay.DisplayTransformation.Rotation;
+      double rotation = display.GetTextAngle(symbol) + display.DisplayTransformation.Rotation - display.GetPageView().ScreenDisplay.DisplayTransformation.Rotation;
       // Size is scaled by the measured glyph height ratio of the font, so the DXF height matches
       // drawn glyph extent rather than the font's nominal size.
       double height = display.GetPageUnitScale() * symbol.Size * this.MeasureTextSize(symbol.Font);

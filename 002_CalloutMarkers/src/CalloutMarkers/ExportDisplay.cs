@@ -109,7 +109,7 @@ namespace CalloutMarkers
         /// </summary>
         void RefreshUnitScales()
         {
-            double scale = GeometryHelper.UnitConverter.ConvertUnits(1, esriUnits.esriPoints,
+            double scale = MapHelpers.UnitConverter.ConvertUnits(1, esriUnits.esriPoints,
                 DisplayTransformation.Units);
             // If reading the transformation throws, the scale stays the plain unit conversion of
             // one point.
@@ -152,7 +152,7 @@ namespace CalloutMarkers
             // Layout page units are converted to the exporter's units so page sizes match the
             // drawing.
             if (GetPageView() is IPageLayout)
-                pageScale = GeometryHelper.UnitConverter.ConvertUnits(pageScale,
+                pageScale = MapHelpers.UnitConverter.ConvertUnits(pageScale,
                     GetPageView().ScreenDisplay.DisplayTransformation.Units, context.Units());
             displayUnitScale = scale;
             pageUnitScale = pageScale;
@@ -355,7 +355,7 @@ namespace CalloutMarkers
                     // font name contains a keyword, so those fonts are drawn as shapes in every
                     // mode.
                     if ((symbol is ICharacterMarkerSymbol) && (!SymbolExportHelper.IsInvisibleMarker(symbol)) &&
-                        ((context.Settings().MarkerFormat == 0) ||
+                        ((context.GetSettings().PointFormat == 0) ||
                          (SymbolExportHelper.ContainsKeyword(((ICharacterMarkerSymbol) symbol).Font.Name))))
                     {
                         IPolygon characterPolygon = MarkerPolygonFactory.CreateCharacterMarkerPolygon(
@@ -369,7 +369,7 @@ namespace CalloutMarkers
                         }
                     }
                     else if ((symbol is ISimpleMarkerSymbol) && (!SymbolExportHelper.IsInvisibleMarker(symbol)) &&
-                             (context.Settings().MarkerFormat == 0))
+                             (context.GetSettings().PointFormat == 0))
                     {
                         IPolygon simplePolygon = MarkerPolygonFactory.CreateSimpleMarkerPolygon(
                             (ISimpleMarkerSymbol) symbol, (IPoint) geometry, this);
@@ -378,7 +378,7 @@ namespace CalloutMarkers
                             FillWithColor((IGeometry) simplePolygon, symbol.Color);
                             // The outline is drawn after the fill so it sits on top of it.
                             if (((ISimpleMarkerSymbol) symbol).Outline)
-                                DrawLine((IGeometry) GeometryHelper.ToPolyline(simplePolygon),
+                                DrawLine((IGeometry) MapHelpers.ToPolyline(simplePolygon),
                                     new SimpleLineSymbolClass
                                     {
                                         Color = ((ISimpleMarkerSymbol) symbol).OutlineColor,
@@ -388,7 +388,7 @@ namespace CalloutMarkers
                         }
                     }
                     else if ((symbol is IArrowMarkerSymbol) && (!SymbolExportHelper.IsInvisibleMarker(symbol)) &&
-                             (context.Settings().MarkerFormat == 0))
+                             (context.GetSettings().PointFormat == 0))
                     {
                         IPolygon arrowPolygon = MarkerPolygonFactory.CreateArrowMarkerPolygon(
                             (IArrowMarkerSymbol) symbol, (IPoint) geometry, this);
@@ -398,7 +398,7 @@ namespace CalloutMarkers
                             drawn = true;
                         }
                     }
-                    else if ((symbol is IMultiLayerMarkerSymbol) && (context.Settings().MarkerFormat == 0))
+                    else if ((symbol is IMultiLayerMarkerSymbol) && (context.GetSettings().PointFormat == 0))
                     {
                         ILayerVisible layerVisible = symbol as ILayerVisible;
                         // Layers are drawn from last to first, matching ArcObjects' bottom-to-top
@@ -467,16 +467,16 @@ namespace CalloutMarkers
                 // If the outline cannot be read, it is treated as absent.
                 noOutline = true;
             }
-            if ((context.Settings().PolygonFormat == default(PolygonOutputFormat)) ||
-                (context.Settings().PolygonFormat == PolygonOutputFormat.FillAsHatchAndNoOutline) ||
-                (context.Settings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline) ||
-                ((noOutline) && context.Settings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
+            if ((context.GetSettings().PolygonFormat == default(PolygonOutputFormat)) ||
+                (context.GetSettings().PolygonFormat == PolygonOutputFormat.FillAsHatchAndNoOutline) ||
+                (context.GetSettings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline) ||
+                ((noOutline) && context.GetSettings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
                 try
                 {
                     // An invisible fill is still exported in thin-polyline mode when it has a
                     // visible outline.
                     if (!SymbolExportHelper.IsInvisibleFill(symbol) ||
-                        ((!noOutline) && (context.Settings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline)))
+                        ((!noOutline) && (context.GetSettings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline)))
                     {
                         // The geometry is cloned so that simplifying and clipping never change the
                         // caller's geometry.
@@ -499,7 +499,7 @@ namespace CalloutMarkers
                                     // also fails, the fill is dropped.
                                     try
                                     {
-                                        GeometryHelper.Repair((IPolycurve) clipped);
+                                        MapHelpers.DensifyCurve((IPolycurve) clipped);
                                         clipped = ((ITopologicalOperator) clipped).Intersect(ClipRegion,
                                             esriGeometryDimension.esriGeometry2Dimension);
                                     }
@@ -523,8 +523,8 @@ namespace CalloutMarkers
                                     return;
                             }
                         }
-                        if ((context.Settings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline) ||
-                            ((noOutline) && context.Settings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
+                        if ((context.GetSettings().PolygonFormat == PolygonOutputFormat.JustAThinClosedPolyline) ||
+                            ((noOutline) && context.GetSettings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
                         {
                             if (thinLineSymbol == null)
                             {
@@ -547,10 +547,10 @@ namespace CalloutMarkers
                 }
             // The outline is drawn from the original, unclipped geometry, and DrawLine clips it
             // itself.
-            if ((context.Settings().PolygonFormat == default(PolygonOutputFormat)) ||
-                (context.Settings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
+            if ((context.GetSettings().PolygonFormat == default(PolygonOutputFormat)) ||
+                (context.GetSettings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
                 if (noOutline == false)
-                    DrawLine((IGeometry) GeometryHelper.ToPolyline((IPolygon) geometry), symbol.Outline);
+                    DrawLine((IGeometry) MapHelpers.ToPolyline((IPolygon) geometry), symbol.Outline);
         }
 
         public void DrawPolyline(IGeometry geometry)
@@ -566,7 +566,7 @@ namespace CalloutMarkers
         {
             try
             {
-                ILineSymbol[] layers = SymbolExportHelper.ExtractLineLayers(symbol, context.Settings().LineFormat)
+                ILineSymbol[] layers = SymbolExportHelper.ExtractLineLayers(symbol, context.GetSettings().LineFormat)
                     .Where(item => !SymbolExportHelper.IsInvisibleLine(item)).ToArray();
 
                 if (layers.Any())
@@ -590,7 +590,7 @@ namespace CalloutMarkers
                             {
                                 try
                                 {
-                                    GeometryHelper.Repair((IPolycurve) clipped);
+                                    MapHelpers.DensifyCurve((IPolycurve) clipped);
                                     clipped = ((ITopologicalOperator) clipped).Intersect(ClipRegion,
                                         esriGeometryDimension.esriGeometry1Dimension);
                                 }
@@ -618,7 +618,7 @@ namespace CalloutMarkers
                     {
                         try
                         {
-                            if (context.Settings().MarkerFormat != 0)
+                            if (context.GetSettings().PointFormat != 0)
                                 return;
                             ILineProperties properties = decoratedSymbol as ILineProperties;
                             if (properties?.LineDecoration == null)
@@ -690,10 +690,10 @@ namespace CalloutMarkers
             {
                 PolygonClass polygon = new PolygonClass();
                 polygon.SpatialReference = envelope.SpatialReference;
-                polygon.AddPoint(envelope.LowerLeft, ref GeometryHelper.Missing, ref GeometryHelper.Missing);
-                polygon.AddPoint(envelope.UpperLeft, ref GeometryHelper.Missing, ref GeometryHelper.Missing);
-                polygon.AddPoint(envelope.UpperRight, ref GeometryHelper.Missing, ref GeometryHelper.Missing);
-                polygon.AddPoint(envelope.LowerRight, ref GeometryHelper.Missing, ref GeometryHelper.Missing);
+                polygon.AddPoint(envelope.LowerLeft, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+                polygon.AddPoint(envelope.UpperLeft, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+                polygon.AddPoint(envelope.UpperRight, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
+                polygon.AddPoint(envelope.LowerRight, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
                 polygon.Close();
                 ((ITopologicalOperator) polygon).Simplify();
                 DrawPolygon(polygon);
@@ -718,7 +718,7 @@ namespace CalloutMarkers
                     ITextSymbol pathSymbol = textSymbol;
                     if (((ISimpleTextSymbol) textSymbol).TextPath.Geometry == null)
                     {
-                        pathSymbol = GeometryHelper.CloneTextSymbol(pathSymbol);
+                        pathSymbol = MapHelpers.CloneTextSymbol(pathSymbol);
                         ((ISimpleTextSymbol) pathSymbol).TextPath.Geometry = geometry;
                     }
                     ITextPath path = ((ISimpleTextSymbol) pathSymbol).TextPath;
@@ -753,7 +753,7 @@ namespace CalloutMarkers
                     // Polygon text is exported only when the whole polygon lies inside the clip
                     // region.
                     if (((IRelationalOperator) ClipRegion).Contains(polygon))
-                        context.ExportText(polygon.Envelope, text, textSymbol, this);
+                        context.ExportTextInEnvelope(polygon.Envelope, text, textSymbol, this);
                 }
                 else
                 {
@@ -833,7 +833,7 @@ namespace CalloutMarkers
             double angle = symbol.Angle;
             if ((symbol is ISymbolRotation) && !((ISymbolRotation) symbol).RotateWithTransform)
                 angle -= GetMapView().ScreenDisplay.DisplayTransformation.Rotation;
-            if (context.Settings().KeepTextUpright())
+            if (context.GetSettings().GetExportLabels())
             {
                 for (; angle < -90; angle += 180)
                 {

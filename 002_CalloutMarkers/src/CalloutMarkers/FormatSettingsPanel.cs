@@ -8,6 +8,26 @@ namespace CalloutMarkers
 {
     internal sealed partial class FormatSettingsPanel : UserControl
     {
+        public FormatSettingsPanel(Dalsatra.SmartExporter.DxfExporter exporter)
+        {
+            InitializeComponent();
+            this.exporter = exporter;
+            ExportOptions settings = exporter.GetSettings();
+
+            // The lists are filled from the enum values, so the version list replaces the
+            // designer's strings; filling selects the current value and its handler writes it back.
+            ResourceHelper.FillComboBox(versionComboBox, (DxfVersion[])Enum.GetValues(typeof(DxfVersion)), settings.GetVersion());
+            ResourceHelper.FillComboBox(pointFormatComboBox, (PointOutputFormat[])Enum.GetValues(typeof(PointOutputFormat)), settings.PointFormat);
+            ResourceHelper.FillComboBox(lineFormatComboBox, (LineOutputFormat[])Enum.GetValues(typeof(LineOutputFormat)), settings.LineFormat);
+            ResourceHelper.FillComboBox(polygonFormatComboBox, (PolygonOutputFormat[])Enum.GetValues(typeof(PolygonOutputFormat)), settings.PolygonFormat);
+            ResourceHelper.FillComboBox(labelsComboBox, (LabelEngine[])Enum.GetValues(typeof(LabelEngine)), settings.LabelMode);
+
+            rasterCheckBox.Checked = settings.GetWriteBinary();
+            structureLayersCheckBox.Checked = settings.GetClosePolylines();
+            reportCheckBox.Checked = settings.GetExportLabels();
+            vertexColorsCheckBox.Checked = settings.GetExportHatches();
+        }
+
         private void ResetDefaults(object sender, EventArgs e)
         {
             ExportOptions settings =

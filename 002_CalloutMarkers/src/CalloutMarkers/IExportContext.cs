@@ -6,21 +6,25 @@ namespace CalloutMarkers
     /// </summary>
     internal interface IExportContext
     {
-        bool Enabled { get; }
+        bool Enabled();
 
-        ESRI.ArcGIS.esriSystem.ITrackCancel TrackCancel { get; }
+        ESRI.ArcGIS.esriSystem.ITrackCancel TrackCancel();
 
-        ESRI.ArcGIS.esriSystem.esriUnits Units { get; }
+        ESRI.ArcGIS.esriSystem.esriUnits Units();
 
-        ExportOptions Options { get; }
+        ExportOptions GetSettings();
 
-        DxfOutput Output { get; }
+        ScriptLoader Output();
 
         void ExportPoint(ESRI.ArcGIS.Geometry.IPoint point, ESRI.ArcGIS.Display.IMarkerSymbol symbol, ExportDisplay display);
 
         void ExportPolygon(ESRI.ArcGIS.Geometry.IPolygon polygon, ESRI.ArcGIS.Display.IFillSymbol symbol, ExportDisplay display);
 
         void ExportPolyline(ESRI.ArcGIS.Geometry.IPolycurve polyline, ESRI.ArcGIS.Display.ILineSymbol symbol, ExportDisplay display);
+
+        void ExportText(ESRI.ArcGIS.Geometry.IPoint point, string text, ESRI.ArcGIS.Display.ITextSymbol symbol, ExportDisplay display);
+
+        void ExportTextInEnvelope(ESRI.ArcGIS.Geometry.IEnvelope envelope, string text, ESRI.ArcGIS.Display.ITextSymbol symbol, ExportDisplay display);
 
         /// <summary>
         /// Lets a caller switch export on or off; Enabled reports the current state.

@@ -206,8 +206,8 @@ namespace CalloutMarkers
 			InitializeComponent();
 			Version version = Assembly.GetExecutingAssembly().GetName().Version;
 			versionTextBox.Text = string.Concat(version.Major, StringTable.StringEntry026(), version.Minor);
-			machineNameTextBox.Text = LicenseManager.EscapeText(Environment.MachineName);
-			userNameTextBox.Text = LicenseManager.EscapeText(Environment.UserName);
+			machineNameTextBox.Text = ResourceHelper.EscapeNonAlphanumeric(Environment.MachineName);
+			userNameTextBox.Text = ResourceHelper.EscapeNonAlphanumeric(Environment.UserName);
 			if (LicenseManager.IsLicensed())
 			{
 				Text = StringTable.StringEntry095();

@@ -25,7 +25,7 @@ namespace CalloutMarkers
 			{
 				if (!LicenseManager.IsLicensed())
 				{
-					MessageBox.Show(ArcMapHelper.GetOwnerWindow(), StringTable.StringEntry226(), StringTable.StringEntry227(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(MapHelpers.GetMainWindow(), StringTable.StringEntry226(), StringTable.StringEntry227(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				else if (LicenseManager.DaysRemaining() < 30)
 				{
@@ -33,7 +33,7 @@ namespace CalloutMarkers
 					// store problem never stops the export.
 					try
 					{
-						string lastReminder = TrialStateStore.ReadValue(StringTable.StringEntry228(), StringTable.StringEntry009());
+						string lastReminder = RegistrySettings.ReadRegistryValue(StringTable.StringEntry228(), StringTable.StringEntry009());
 						// The date is formatted with the invariant culture so the stored value and
 						// today's value compare equal whatever the user's locale is.
 						string today = DateTime.Today.ToString(StringTable.StringEntry045(), DateTimeFormatInfo.InvariantInfo);
@@ -41,8 +41,8 @@ namespace CalloutMarkers
 						// date is updated only after the dialog has been shown.
 						if (lastReminder != today)
 						{
-							MessageBox.Show(ArcMapHelper.GetOwnerWindow(), StringTable.StringEntry229() + LicenseManager.DaysRemaining() + StringTable.StringEntry230(), StringTable.StringEntry231(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-							TrialStateStore.WriteValue(StringTable.StringEntry228(), today);
+							MessageBox.Show(MapHelpers.GetMainWindow(), StringTable.StringEntry229() + LicenseManager.DaysRemaining() + StringTable.StringEntry230(), StringTable.StringEntry231(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							RegistrySettings.WriteRegistryValue(StringTable.StringEntry228(), today);
 						}
 					}
 					catch
@@ -51,16 +51,16 @@ namespace CalloutMarkers
 				}
 				for (int i = 0; i < mxDocument.Maps.Count; i++)
 				{
-					if (mxDocument.Maps.get_Item(i).MapUnits == esriUnits.esriUnknownUnits)
+					if (mxDocument.Maps[i].MapUnits == esriUnits.esriUnknownUnits)
 					{
-						MessageBox.Show(ArcMapHelper.GetOwnerWindow(), StringTable.StringEntry232(), StringTable.StringEntry233(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(MapHelpers.GetMainWindow(), StringTable.StringEntry232(), StringTable.StringEntry233(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						// One warning is enough, even when several maps have unknown units.
 						break;
 					}
 				}
 			}
 			CancelTracker cancelTracker = new CancelTracker();
-			new ProgressDialogFactory().Create(cancelTracker, ArcMapHelper.GetApplication().hWnd);
+			new ProgressDialogFactory().Create(cancelTracker, MapHelpers.GetArcApplication().hWnd);
 			IProgressDialog2 progressDialog = cancelTracker.Progressor as IProgressDialog2;
 			progressDialog.CancelEnabled = true;
 			// Part numbers are shown 1-based, so nPart 0 of 3 appears as part 1 of 3.
@@ -72,13 +72,13 @@ namespace CalloutMarkers
 			IExportContext exportContext = null;
 			// PauseDrawing is saved here and restored in the outer finally, even when the export
 			// throws or is cancelled.
-			bool pauseDrawing = ArcMapHelper.GetMxApplication().PauseDrawing;
+			bool pauseDrawing = MapHelpers.GetMxApplication().PauseDrawing;
 			try
 			{
-				ArcMapHelper.GetMxApplication().PauseDrawing = false;
+				MapHelpers.GetMxApplication().PauseDrawing = false;
 				// Output is in millimetres only when hidden content is skipped and attributes are
 				// not exported. Every other combination uses inches.
-				exportContext = new ExportTask(sExportPath, options, (options.GetSkipHidden() && !options.GetExportAttributes()) ? esriUnits.esriMillimeters : esriUnits.esriInches, cancelTracker);
+				exportContext = new DxfExporter(sExportPath, options, (options.GetSkipHidden() && !options.GetExportAttributes()) ? esriUnits.esriMillimeters : esriUnits.esriInches, cancelTracker);
 				IActiveView activeView;
 				if (options.GetSkipHidden())
 				{
@@ -89,7 +89,7 @@ namespace CalloutMarkers
 					// The map index is the leading integer of the file name template, up to the
 					// separator. If the separator is missing or the prefix is not a number, this
 					// throws, and the catch below reports the message.
-					activeView = (mxDocument.Maps.get_Item(Convert.ToInt32(options.GetFileNameTemplate().Substring(0, options.GetFileNameTemplate().IndexOf(StringTable.StringEntry026(), StringComparison.Ordinal)))) as IActiveView);
+					activeView = (mxDocument.Maps[Convert.ToInt32(options.GetFileNameTemplate().Substring(0, options.GetFileNameTemplate().IndexOf(StringTable.StringEntry026(), StringComparison.Ordinal)))] as IActiveView);
 				}
 				// A data view is itself an IMap and is drawn directly. Otherwise the view is a
 				// page layout, and its frame and graphics are drawn below.
@@ -108,7 +108,7 @@ namespace CalloutMarkers
 						IGeometry clipGeometry = clipScope.Canvas.ClipGeometry;
 						// The clip area is requested through a callback so the output can choose
 						// between the existing clip and the clip with the notice frame cut out.
-						clipScope.Canvas.ClipGeometry = exportContext.Output().getClipArea(new Func<double, object>(clipScope.GetClipGeometry), mxDocument.ActivatedView.Extent.Width, mxDocument.ActiveView.Extent.Height);
+						clipScope.Canvas.ClipGeometry = exportContext.Output().CreateGeometry(new Func<double, object>(clipScope.GetClipGeometry), mxDocument.ActivatedView.Extent.Width, mxDocument.ActiveView.Extent.Height);
 						try
 						{
 							if (ExportOptions.IsEnabled)
@@ -121,10 +121,10 @@ namespace CalloutMarkers
 									// the rest of the export unaffected.
 									ILineSymbol symbol = new SimpleLineSymbolClass();
 									((ISimpleLineSymbol)symbol).Style = esriSimpleLineStyle.esriSLSSolid;
-									((ISimpleLineSymbol)symbol).Width = ArcMapHelper.UnitConverter.ConvertUnits(0.1, esriUnits.esriMillimeters, ((IPageLayout)mxDocument.ActiveView).Page.Units);
-									symbol.Color = ArcMapHelper.CreateRgbColor(0, 0, 0);
+									((ISimpleLineSymbol)symbol).Width = MapHelpers.UnitConverter.ConvertUnits(0.1, esriUnits.esriMillimeters, ((IPageLayout)mxDocument.ActiveView).Page.Units);
+									symbol.Color = MapHelpers.MakeRgbColor(0, 0, 0);
 									IFillSymbol symbol2 = new SimpleFillSymbolClass();
-									symbol2.Color = ArcMapHelper.CreateRgbColor(0, 0, 0);
+									symbol2.Color = MapHelpers.MakeRgbColor(0, 0, 0);
 									((ISimpleFillSymbol)symbol2).Style = esriSimpleFillStyle.esriSFSNull;
 									symbol2.Outline = symbol;
 									clipScope.Canvas.SetSymbol((ISymbol)symbol2);
@@ -150,7 +150,7 @@ namespace CalloutMarkers
 							// not clipped away.
 							clipScope.Canvas.ClipGeometry = clipGeometry;
 							clipScope.Canvas.SetLabel(StringTable.StringEntry239());
-							exportContext.Output().EmbedFileIntoDocument(clipScope.Canvas.GetLabel(), new Action<string>(clipScope.DrawCornerLabels));
+							exportContext.Output().RunWithCallback(clipScope.Canvas.GetLabel(), new Action<string>(clipScope.DrawCornerLabels));
 						}
 					}
 					finally
@@ -173,14 +173,14 @@ namespace CalloutMarkers
 					exportContext = null;
 				}
 				flag = true;
-				MessageBox.Show(ArcMapHelper.GetOwnerWindow(), ex.Message, StringTable.StringEntry240(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(MapHelpers.GetMainWindow(), ex.Message, StringTable.StringEntry240(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
 			{
 				// This is true only when the context is still held and reports cancellation.
 				forceAbort |= (exportContext != null && exportContext.Enabled());
 				progressDialog.HideDialog();
-				ArcMapHelper.GetMxApplication().PauseDrawing = pauseDrawing;
+				MapHelpers.GetMxApplication().PauseDrawing = pauseDrawing;
 				if (exportContext != null)
 				{
 					exportContext.SetEnabled(forceAbort);
@@ -188,7 +188,7 @@ namespace CalloutMarkers
 				}
 				if (forceAbort)
 				{
-					MessageBox.Show(ArcMapHelper.GetOwnerWindow(), StringTable.StringEntry241(), StringTable.StringEntry242(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(MapHelpers.GetMainWindow(), StringTable.StringEntry241(), StringTable.StringEntry242(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 			// Success means neither a cancellation nor an exception occurred.
@@ -315,7 +315,7 @@ namespace CalloutMarkers
 			try
 			{
 				IGeometry clipGeometry = scope.Canvas.ClipGeometry;
-				scope.Canvas.ClipGeometry = exportContext.Output().getClipArea(new Func<double, object>(scope.GetClipGeometry), mxDocument.ActivatedView.Extent.Width, mxDocument.ActiveView.Extent.Height);
+				scope.Canvas.ClipGeometry = exportContext.Output().CreateGeometry(new Func<double, object>(scope.GetClipGeometry), mxDocument.ActivatedView.Extent.Width, mxDocument.ActiveView.Extent.Height);
 				try
 				{
 					// A map clip is intersected with any clip already set, so both limits apply.
@@ -331,10 +331,10 @@ namespace CalloutMarkers
 						}
 					}
 					scope.Canvas.SetLabel(map.Name);
-					List<ILayer> list = ArcMapHelper.GetFlattenedLayers(map, scope.Canvas);
+					List<ILayer> list = MapHelpers.GetVisibleLayers(map, scope.Canvas);
 					// When layers are merged, each name is prefixed with the map name. Otherwise
 					// the prefix is empty.
-					string groupName = exportContext.Units().GetMergeLayers() ? (map.Name + StringTable.StringEntry246()) : StringTable.StringEntry009();
+					string groupName = exportContext.GetSettings().GetMergeLayers() ? (map.Name + StringTable.StringEntry246()) : StringTable.StringEntry009();
 					// Geography is drawn for every layer before any annotation, so annotation lies
 					// over all features. Errors from a single layer are swallowed so the remaining
 					// layers still export.
@@ -343,7 +343,7 @@ namespace CalloutMarkers
 						scope.Canvas.SetLabel(groupName + current.Name);
 						try
 						{
-							SymbolExportHelper.ConvertLayerSymbols(current, exportContext.Units()).Draw(esriDrawPhase.esriDPGeography, scope.Canvas, exportContext.TrackCancel());
+							SymbolExportHelper.ConvertLayerSymbols(current, exportContext.GetSettings()).Draw(esriDrawPhase.esriDPGeography, scope.Canvas, exportContext.TrackCancel());
 						}
 						catch
 						{
@@ -413,7 +413,7 @@ namespace CalloutMarkers
 							// In LabelMode 0 the engine draws labels straight to the export
 							// display. Otherwise labels are generated as elements and each is
 							// drawn separately.
-							if (exportContext.Units().LabelMode == 0)
+							if (exportContext.GetSettings().LabelMode == 0)
 							{
 								scope.Canvas.SetLabel(groupName + StringTable.StringEntry247());
 								// Transformation events are suppressed during labelling, and the
@@ -512,7 +512,7 @@ namespace CalloutMarkers
 				{
 					scope.Canvas.ClipGeometry = clipGeometry;
 					scope.Canvas.SetLabel(map.Name);
-					exportContext.Output().EmbedFileIntoDocument(scope.Canvas.GetLabel(), new Action<string>(scope.DrawCornerLabels));
+					exportContext.Output().RunWithCallback(scope.Canvas.GetLabel(), new Action<string>(scope.DrawCornerLabels));
 				}
 			}
 			finally
@@ -551,18 +551,18 @@ namespace CalloutMarkers
 			IGeometry region;
 			if (canvas.ClipGeometry != null)
 			{
-				region = ArcMapHelper.CloneGeometry(canvas.ClipGeometry);
+				region = MapHelpers.CloneGeometry(canvas.ClipGeometry);
 			}
 			else
 			{
 				region = new PolygonClass();
 				region.SpatialReference = bounds.SpatialReference;
-				ArcMapHelper.AddPoints((IPointCollection)region, new IPoint[] { bounds.LowerLeft, bounds.UpperLeft, bounds.UpperRight, bounds.LowerRight });
+				MapHelpers.AddPoints((IPointCollection)region, new IPoint[] { bounds.LowerLeft, bounds.UpperLeft, bounds.UpperRight, bounds.LowerRight });
 				((IPolygon)region).Close();
 				((ITopologicalOperator)region).Simplify();
 			}
 			PolygonClass framePolygon = new PolygonClass { SpatialReference = frame.SpatialReference };
-			ArcMapHelper.AddPoints(framePolygon, new IPoint[] { frame.LowerLeft, frame.UpperLeft, frame.UpperRight, frame.LowerRight });
+			MapHelpers.AddPoints(framePolygon, new IPoint[] { frame.LowerLeft, frame.UpperLeft, frame.UpperRight, frame.LowerRight });
 			framePolygon.Close();
 			((ITopologicalOperator)framePolygon).Simplify();
 			region = ((ITopologicalOperator)region).Difference(framePolygon);
@@ -575,19 +575,19 @@ namespace CalloutMarkers
 
 		private static void DrawNotice(ExportDisplay canvas, string label)
 		{
-			IEnvelope frame = MapExporter.ExpandToFrame(ArcMapHelper.ToEnvelope(ArcMapHelper.CloneObject(canvas.DisplayTransformation.FittedBounds)));
+			IEnvelope frame = MapExporter.ExpandToFrame(MapHelpers.CloneEnvelope(canvas.DisplayTransformation.FittedBounds));
 			SimpleLineSymbolClass outline = new SimpleLineSymbolClass
 			{
 				Style = esriSimpleLineStyle.esriSLSSolid,
 				Width = frame.Height / 1000.0,
-				Color = ArcMapHelper.CreateRgbColor(0, 0, 0)
+				Color = MapHelpers.MakeRgbColor(0, 0, 0)
 			};
 			SimpleFillSymbolClass fill = new SimpleFillSymbolClass();
 			fill.Style = esriSimpleFillStyle.esriSFSSolid;
-			fill.Color = ArcMapHelper.CreateRgbColor(255, 255, 190);
+			fill.Color = MapHelpers.MakeRgbColor(255, 255, 190);
 			fill.Outline = outline;
 			PolygonClass framePolygon = new PolygonClass { SpatialReference = frame.SpatialReference };
-			ArcMapHelper.AppendPoints(framePolygon, new IPoint[] { frame.LowerLeft, frame.UpperLeft, frame.UpperRight, frame.LowerRight });
+			MapHelpers.AddClonedPoints(framePolygon, new IPoint[] { frame.LowerLeft, frame.UpperLeft, frame.UpperRight, frame.LowerRight });
 			framePolygon.Close();
 			((ITopologicalOperator)framePolygon).Simplify();
 			// The frame fill and all three text lines are drawn only when the label is at most
@@ -603,7 +603,7 @@ namespace CalloutMarkers
 				Size = 0.094 * frame.Height / (0.7 * canvas.GetDisplayUnitScale()),
 				HorizontalAlignment = esriTextHorizontalAlignment.esriTHACenter,
 				VerticalAlignment = esriTextVerticalAlignment.esriTVACenter,
-				Color = ArcMapHelper.CreateRgbColor(0, 0, 128)
+				Color = MapHelpers.MakeRgbColor(0, 0, 128)
 			};
 			((ISymbolRotation)textSymbol).RotateWithTransform = true;
 			// The three lines sit at 80%, 50% and 20% of the frame height, centred horizontally.

@@ -91,7 +91,7 @@ namespace CalloutMarkers
         focusMapIndex = -1;
         for (int index = 0; index < mxDocument.Maps.Count; ++index)
         {
-          IMap map = mxDocument.Maps.get_Item(index);
+          IMap map = mxDocument.Maps[index];
           mapNames[index] = StringTable.StringEntry067() + map.Name + StringTable.StringEntry068() + ResourceHelper.SplitPascalCase(map.MapUnits.ToString().Replace(StringTable.StringEntry069(), StringTable.StringEntry009()));
           if (map == mxDocument.FocusMap)
             focusMapIndex = index;

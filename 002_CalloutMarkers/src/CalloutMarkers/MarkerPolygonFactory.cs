@@ -72,7 +72,7 @@ namespace CalloutMarkers
 						X = (double)(graphicsPath.PathPoints[index].X - (minX + maxX) / 2f),
 						Y = (double)(-(graphicsPath.PathPoints[index].Y - (minY + maxY) / 2f))
 					};
-					ringClass.AddPoint(vertex, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					ringClass.AddPoint(vertex, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					// Flag 128 marks the last point of a figure; a ring is kept only when it has
 					// at least three points, and points of an unclosed final figure are left out.
 					if ((graphicsPath.PathTypes[index] & 128) != 0 && ringClass.PointCount > 2)
@@ -123,7 +123,7 @@ namespace CalloutMarkers
 						{
 							X = Math.Sin(6.2831853071795862 * ((double)(i % 16) / 16)) * (size / 2),
 							Y = Math.Cos(6.2831853071795862 * ((double)(i % 16) / 16)) * (size / 2)
-						}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+						}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 					break;
 				}
@@ -133,27 +133,27 @@ namespace CalloutMarkers
 					{
 						X = -size / 2,
 						Y = -size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = size / 2,
 						Y = -size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = size / 2,
 						Y = size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -size / 2,
 						Y = size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -size / 2,
 						Y = -size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					break;
 				}
 				case esriSimpleMarkerStyle.esriSMSCross:
@@ -166,67 +166,67 @@ namespace CalloutMarkers
 					{
 						X = -num,
 						Y = -num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -num,
 						Y = -20 * num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = num,
 						Y = -20 * num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = num,
 						Y = -num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = 20 * num,
 						Y = -num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = 20 * num,
 						Y = num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = num,
 						Y = num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = num,
 						Y = 20 * num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -num,
 						Y = 20 * num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -num,
 						Y = num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -20 * num,
 						Y = num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -20 * num,
 						Y = -num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -num,
 						Y = -num
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					// The X is the same cross turned by a quarter of pi, that is 45 degrees, about
 					// its centre before it is moved.
 					if (symbol.Style == esriSimpleMarkerStyle.esriSMSX)
@@ -245,27 +245,27 @@ namespace CalloutMarkers
 					{
 						X = 0,
 						Y = -size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = size / 2,
 						Y = 0
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = 0,
 						Y = size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = -size / 2,
 						Y = 0
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					pointCollection.AddPoint(new PointClass()
 					{
 						X = 0,
 						Y = -size / 2
-					}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+					}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					break;
 				}
 			}
@@ -303,17 +303,17 @@ namespace CalloutMarkers
 			{
 				X = 0,
 				Y = 0
-			}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+			}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 			pointCollection.AddPoint(new PointClass()
 			{
 				X = -size,
 				Y = -width / 2
-			}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+			}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 			pointCollection.AddPoint(new PointClass()
 			{
 				X = -size,
 				Y = width / 2
-			}, ref ArcMapHelper.OmittedArgument, ref ArcMapHelper.OmittedArgument);
+			}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 			((ITopologicalOperator)polygonClass).Simplify();
 			((ITransform2D)polygonClass).Move(point.X + symbol.XOffset * display.GetDisplayUnitScale(), point.Y + symbol.YOffset * display.GetDisplayUnitScale());
 			// Like the other markers, the angle is in degrees and the rotation is about the symbol

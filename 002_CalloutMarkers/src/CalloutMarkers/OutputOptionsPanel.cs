@@ -29,7 +29,7 @@ namespace CalloutMarkers
 
             // Merging is forced on only when the active view is a page layout, so the current-page
             // option below exists only in layout view.
-            dxfExporter.GetSettings().SetMergeLayers(ArcMapHelper.GetDocument().ActiveView is IPageLayout);
+            dxfExporter.GetSettings().SetMergeLayers(MapHelpers.GetMxDocument().ActiveView is IPageLayout);
 
             if (dxfExporter.GetSettings().GetMergeLayers())
             {
@@ -55,7 +55,7 @@ namespace CalloutMarkers
             {
                 string[] items;
                 int defItemIndex;
-                ArcMapHelper.GetPageSizes(out items, out defItemIndex);
+                MapHelpers.ListMapNames(out items, out defItemIndex);
 
                 // Stays -1 when no page size equals the saved template, and then the default index
                 // from the helper is selected.
@@ -81,7 +81,7 @@ namespace CalloutMarkers
             // The pages box can only be used when the page layout has at least one page.
             pagesCheckBox.Enabled =
                 pae.get_PageCount(
-                    (IActiveView)ArcMapHelper.GetDocument().PageLayout) > 0;
+                    (IActiveView)MapHelpers.GetMxDocument().PageLayout) > 0;
             #endregion
 
             #region Warning Label

@@ -8,7 +8,6 @@ using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Output;
-using ESRI.ArcGIS.OutputUI;
 using Dalsatra.SmartExporter.Settings;
 using netDxf;
 using netDxf.Entities;
@@ -112,7 +111,7 @@ namespace CalloutMarkers
 		{
 			// Both strings are lowercased, have one substring replaced, and are wrapped in the
 			// same delimiter, so only a whole delimited item of RegistryRoot matches.
-			return 0 <= (StringTable.StringEntry221() + ExportOptions.RegistryRoot.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221()).IndexOf(StringTable.StringEntry221() + m.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221(), StringComparison.OrdinalIgnoreCase);
+			return 0 <= (StringTable.StringEntry221() + RegistrySettings.RegistryBasePath.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221()).IndexOf(StringTable.StringEntry221() + m.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221(), StringComparison.OrdinalIgnoreCase);
 		}
 
 		public static string SanitizeName(string m)
@@ -313,7 +312,7 @@ namespace CalloutMarkers
 			// When lines are converted to fill, only visible layers that are not marker or picture
 			// lines are kept, taken from the last layer to the first. If none qualify, the list
 			// falls back to the original symbol.
-			if (n == LineOutputFormat.ConvertedToFill)
+			if (n == LineOutputFormat.MultipleLinesPerFeatureAsNeeded)
 			{
 				IMultiLayerLineSymbol p = m as IMultiLayerLineSymbol;
 				if (p != null)

@@ -161,19 +161,19 @@ namespace Dalsatra.SmartExporter
 		{
 			// Snapshot every map's flag first, so exactly the original state can be put back after
 			// export.
-			bool[] symbleLevelsUsedStatuses = new bool[ArcMapHelper.GetDocument().Maps.Count];
-			for (int mapIdx = 0; mapIdx < ArcMapHelper.GetDocument().Maps.Count; mapIdx++)
+			bool[] symbleLevelsUsedStatuses = new bool[MapHelpers.GetMxDocument().Maps.Count];
+			for (int mapIdx = 0; mapIdx < MapHelpers.GetMxDocument().Maps.Count; mapIdx++)
 			{
-				symbleLevelsUsedStatuses[mapIdx] = ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels;
-				if (ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels)
+				symbleLevelsUsedStatuses[mapIdx] = MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels;
+				if (MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels)
 				{
 					// Only maps that use symbol levels are changed and redrawn.
-					ArcMapHelper.GetDocument().Maps[mapIdx].UseSymbolLevels = false;
-					((IActiveView)ArcMapHelper.GetDocument().Maps[mapIdx]).Refresh();
+					MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels = false;
+					((IActiveView)MapHelpers.GetMxDocument().Maps[mapIdx]).Refresh();
 				}
 			}
 
-			var currentPageLayout = ArcMapHelper.GetDocument().ActiveView as IPageLayout;
+			var currentPageLayout = MapHelpers.GetMxDocument().ActiveView as IPageLayout;
 			if (currentPageLayout != null)
 			{
 				// Zoom to the whole page so the export covers the full layout.
@@ -183,7 +183,7 @@ namespace Dalsatra.SmartExporter
 			if (!GetSettings().GetIncludeZ())
 			{
 				// Single-file export: page count 0 and index -1 mean the whole document.
-				MapExporter.ExportDocument(ArcMapHelper.GetDocument(), GetSettings(), ExportFileName, 0, -1);
+				MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), ExportFileName, 0, -1);
 			}
 			else
 			{
@@ -194,12 +194,12 @@ namespace Dalsatra.SmartExporter
 				}
 				catch
 				{
-					MessageBox.Show(ArcMapHelper.GetOwnerWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					throw new G.IOException(Resources.ErrorExporting);
 				}
 
 				// Pages are 1-based for the tool and 0-based (i) for ExportDocument.
-				int pageCount = new PrintAndExportClass().get_PageCount((IActiveView)ArcMapHelper.GetDocument().PageLayout);
+				int pageCount = new PrintAndExportClass().get_PageCount((IActiveView)MapHelpers.GetMxDocument().PageLayout);
 				for (int i = 0; i < pageCount; i++)
 				{
 					var page = i + 1;
@@ -211,7 +211,7 @@ namespace Dalsatra.SmartExporter
 					}
 					catch
 					{
-						MessageBox.Show(ArcMapHelper.GetOwnerWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						throw new G.IOException(Resources.ErrorExporting);
 					}
 					// Example: "plan.dxf" on page 2 becomes "plan" + separator + "2" + ".dxf".
@@ -219,7 +219,7 @@ namespace Dalsatra.SmartExporter
 					var fileName = G.Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + G.Path.GetExtension(ExportFileName));
 					// A false result skips the remaining pages, but symbol levels are still
 					// restored below.
-					if (!MapExporter.ExportDocument(ArcMapHelper.GetDocument(), GetSettings(), fileName, pageCount, i))
+					if (!MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), fileName, pageCount, i))
 					{
 						break;
 					}
@@ -227,19 +227,19 @@ namespace Dalsatra.SmartExporter
 			}
 
 			//reset map symbol level setting here
-			for (int i = 0; i < ArcMapHelper.GetDocument().Maps.Count; i++)
+			for (int i = 0; i < MapHelpers.GetMxDocument().Maps.Count; i++)
 			{
 				// Only maps whose flag differs from the snapshot are written and refreshed.
-				if (ArcMapHelper.GetDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
+				if (MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
 				{
-					ArcMapHelper.GetDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
-					((IActiveView)ArcMapHelper.GetDocument().Maps[i]).Refresh();
+					MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
+					((IActiveView)MapHelpers.GetMxDocument().Maps[i]).Refresh();
 				}
 			}
 
 			//do this last to avoid losing screen position setting
 			if (currentPageLayout != null)
-				ArcMapHelper.GetDocument().ActiveView.Refresh();
+				MapHelpers.GetMxDocument().ActiveView.Refresh();
 		}
 
 
