@@ -142,6 +142,15 @@ namespace ESRI.ArcGIS.Display
 		IMarkerSymbol get_Layer(int index);
 	}
 
+	public class MultiLayerMarkerSymbolClass : MarkerSymbolBase, IMultiLayerMarkerSymbol, ILayerVisible
+	{
+		readonly List<IMarkerSymbol> layers = new List<IMarkerSymbol>();
+		public int LayerCount { get { return layers.Count; } }
+		public IMarkerSymbol get_Layer(int index) { return layers[index]; }
+		public bool get_LayerVisible(int index) { return true; }
+		public void AddLayer(IMarkerSymbol layer) { layers.Add(layer); }
+	}
+
 	public interface ILineSymbol : ISymbol
 	{
 		IColor Color { get; set; }
