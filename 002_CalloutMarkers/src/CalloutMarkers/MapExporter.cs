@@ -156,6 +156,7 @@ namespace CalloutMarkers
 					finally
 					{
 						clipScope.Canvas.FinishDrawing();
+						clipScope.Canvas.Dispose();
 					}
 				}
 				// On success the context is cleared, so the outer finally does not call SetEnabled
@@ -518,6 +519,7 @@ namespace CalloutMarkers
 			finally
 			{
 				scope.Canvas.FinishDrawing();
+				scope.Canvas.Dispose();
 			}
 		}
 
