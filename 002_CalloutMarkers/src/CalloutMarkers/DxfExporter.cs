@@ -200,7 +200,7 @@ namespace CalloutMarkers
           // element, so these calls depend on Y directly following X in Point2D. If either
           // transform throws, the point stays at 0,0.
           display.DisplayTransformation.TransformPointsFF(esriTransformDirection.esriTransformForward, 1, ref source.X, ref device.X);
-          display.GetPageView().ScreenDisplay.DisplayTransformation.TransformPointsFF(esriTransformDirection.esriTransformReverse, 1, ref target.X, ref device.X);
+          display.GetPageView().ScreenDisplay.DisplayTransformation.TransformPointsFF(esriTransformDirection.esriTransformReverse, 1, ref device.X, ref target.X);
         }
         catch
         {
