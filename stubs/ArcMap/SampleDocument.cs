@@ -31,7 +31,7 @@ namespace ArcMap
 
 			MultiLayerMarkerSymbolClass wellSymbol = new MultiLayerMarkerSymbolClass();
 			wellSymbol.AddLayer(new SimpleMarkerSymbolClass { Style = esriSimpleMarkerStyle.esriSMSCircle, Size = 6, Color = Rgb(0, 90, 200) });
-			wellSymbol.AddLayer(new CharacterMarkerSymbolClass { Font = new stdole.StdFontClass { Name = "DejaVu Sans" }, CharacterIndex = 0x2663, Size = 12, Color = Rgb(30, 130, 40) });
+			wellSymbol.AddLayer(new CharacterMarkerSymbolClass { Font = new stdole.StdFontClass { Name = "DejaVu Sans" }, CharacterIndex = 0x25B2, Size = 12, Color = Rgb(30, 130, 40) });
 			FeatureLayerClass wells = new FeatureLayerClass { Name = "Wells", ShapeType = esriGeometryType.esriGeometryPoint, Symbol = wellSymbol };
 			wells.AddFeature(Point(25, 25), "");
 			wells.AddFeature(Point(70, 30), "");
