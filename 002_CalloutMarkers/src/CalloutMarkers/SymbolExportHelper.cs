@@ -110,7 +110,7 @@ namespace CalloutMarkers
 		public static bool ContainsKeyword(string m)
 		{
 			// Both strings are lowercased, have one substring replaced, and are wrapped in the
-			// same delimiter, so only a whole delimited item of RegistryRoot matches.
+			// same delimiter, so only a whole delimited item of RegistryBasePath matches.
 			return 0 <= (StringTable.StringEntry221() + RegistrySettings.RegistryBasePath.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221()).IndexOf(StringTable.StringEntry221() + m.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221(), StringComparison.OrdinalIgnoreCase);
 		}
 
@@ -309,9 +309,9 @@ namespace CalloutMarkers
 		public static IList<ILineSymbol> ExtractLineLayers(ILineSymbol m, LineOutputFormat n)
 		{
 			List<ILineSymbol> o = new List<ILineSymbol>();
-			// When lines are converted to fill, only visible layers that are not marker or picture
-			// lines are kept, taken from the last layer to the first. If none qualify, the list
-			// falls back to the original symbol.
+			// When a feature may need several output lines, only visible layers that are not marker
+			// or picture lines are kept, taken from the last layer to the first. If none qualify, the
+			// list falls back to the original symbol.
 			if (n == LineOutputFormat.MultipleLinesPerFeatureAsNeeded)
 			{
 				IMultiLayerLineSymbol p = m as IMultiLayerLineSymbol;
