@@ -53,7 +53,7 @@ namespace SmartExporter.Tests
 			{
 				int code = int.Parse(lines[i].Trim(), CultureInfo.InvariantCulture);
 				string value = lines[i + 1].Trim();
-				if (code == 2 && (value == "ENTITIES" || value == "OBJECTS"))
+				if (code == 2 && value == "ENTITIES" || code == 0 && value == "ENDSEC")
 					inEntities = value == "ENTITIES";
 				else if (inEntities && code == 0)
 					entities.Add(new Entity { Type = value });

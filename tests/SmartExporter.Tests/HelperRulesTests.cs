@@ -5,6 +5,7 @@ using Xunit;
 
 namespace SmartExporter.Tests
 {
+	[Collection("Running application")]
 	public class HelperRulesTests
 	{
 		[Fact]
