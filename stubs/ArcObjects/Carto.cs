@@ -301,7 +301,7 @@ namespace ESRI.ArcGIS.Carto
 	/// <summary>Places each feature's label text at the centre of its shape, with the label class's symbol.</summary>
 	public class AnnotationEngineClass : IAnnotateMap2
 	{
-		static IEnumerable<TextElementClass> Place(IAnnotateMapProperties properties, Action<IElementCollection, TextElementClass> placed)
+		static IEnumerable<KeyValuePair<IElementCollection, TextElementClass>> Place(IAnnotateMapProperties properties)
 		{
 			IAnnotateLayerPropertiesCollection collection = properties.AnnotateLayerPropertiesCollection;
 			for (int i = 0; i < collection.Count; i++)
@@ -320,23 +320,21 @@ namespace ESRI.ArcGIS.Carto
 					PointClass centre = new PointClass();
 					centre.PutCoords((envelope.XMin + envelope.XMax) / 2, (envelope.YMin + envelope.YMax) / 2);
 					TextElementClass element = new TextElementClass { Geometry = centre, Text = feature.Value, Symbol = ((ILabelEngineLayerProperties)item).Symbol };
-					placed?.Invoke(placedElements, element);
-					yield return element;
+					yield return new KeyValuePair<IElementCollection, TextElementClass>(placedElements, element);
 				}
 			}
 		}
 
 		public void Draw(IDisplay display, IOverposterProperties overposterProperties, IAnnotateMapProperties annotateMapProperties, IMap map, ITrackCancel trackCancel)
 		{
-			foreach (TextElementClass element in Place(annotateMapProperties, null))
-				element.Draw(display, trackCancel);
+			foreach (KeyValuePair<IElementCollection, TextElementClass> placed in Place(annotateMapProperties))
+				placed.Value.Draw(display, trackCancel);
 		}
 
 		public void Label(IOverposterProperties overposterProperties, IAnnotateMapProperties annotateMapProperties, IMap map, ITrackCancel trackCancel)
 		{
-			foreach (TextElementClass element in Place(annotateMapProperties, (elements, e) => elements.Add(e, 0)))
-			{
-			}
+			foreach (KeyValuePair<IElementCollection, TextElementClass> placed in Place(annotateMapProperties))
+				placed.Key.Add(placed.Value, 0);
 		}
 	}
 
