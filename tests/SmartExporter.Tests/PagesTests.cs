@@ -106,7 +106,7 @@ namespace SmartExporter.Tests
 				restored.RestoreForCurrentUser(registryPath);
 				Assert.True(restored.GetSettings().GetSkipHidden());
 				Assert.True(restored.GetSettings().GetExportAttributes());
-				Assert.True(restored.GetSettings().GetIncludeZ());
+				Assert.False(restored.GetSettings().GetIncludeZ());
 				Assert.Equal(settings.GetFileNameTemplate(), restored.GetSettings().GetFileNameTemplate());
 			}
 			finally

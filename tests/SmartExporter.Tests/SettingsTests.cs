@@ -31,7 +31,7 @@ namespace SmartExporter.Tests
 				Assert.True(loaded.GetWriteBinary());
 				Assert.Equal(DxfVersion.AutoCad14, loaded.GetVersion());
 				Assert.Equal("1|Layers", loaded.GetFileNameTemplate());
-				Assert.True(loaded.GetIncludeZ());
+				Assert.False(loaded.GetIncludeZ());
 				Assert.False(loaded.GetSkipHidden());
 				Assert.Equal(PolygonOutputFormat.JustAThinClosedPolyline, loaded.PolygonFormat);
 				Assert.Equal(LabelEngine.SmartExporterEngineToSeparateLayers, loaded.LabelMode);

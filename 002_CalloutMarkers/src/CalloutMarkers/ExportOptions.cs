@@ -65,7 +65,6 @@ namespace CalloutMarkers
 			skipHidden = Read(keyPath, "SkipHidden", skipHidden);
 			exportAttributes = Read(keyPath, "ExportAttributes", exportAttributes);
 			fileNameTemplate = RegistrySettings.ReadRegistryValue(keyPath + "\\FileNameTemplate", fileNameTemplate);
-			includeZ = Read(keyPath, "IncludeZ", includeZ);
 			PointFormat = Read(keyPath, "PointFormat", PointFormat);
 			LineFormat = Read(keyPath, "LineFormat", LineFormat);
 			PolygonFormat = Read(keyPath, "PolygonFormat", PolygonFormat);
@@ -83,7 +82,6 @@ namespace CalloutMarkers
 			Write(keyPath, "SkipHidden", skipHidden);
 			Write(keyPath, "ExportAttributes", exportAttributes);
 			Write(keyPath, "FileNameTemplate", fileNameTemplate);
-			Write(keyPath, "IncludeZ", includeZ);
 			Write(keyPath, "PointFormat", PointFormat);
 			Write(keyPath, "LineFormat", LineFormat);
 			Write(keyPath, "PolygonFormat", PolygonFormat);
