@@ -179,27 +179,26 @@ namespace netDxf
 
 		private static void WriteBlock(DxfWriter w, string name, string record)
 		{
-			w.Add(0, "BLOCK");
-			w.Add(5, w.NextHandle());
-			w.Add(330, record);
-			w.Add(100, "AcDbEntity");
-			if (name == "*Paper_Space")
-				w.Add(67, 1);
-			w.Add(8, "0");
-			w.Add(100, "AcDbBlockBegin");
+			WriteBlockEntity(w, "BLOCK", name, record, "AcDbBlockBegin");
 			w.Add(2, name);
 			w.Add(70, 0);
 			w.Add(10, new Vector2(0.0, 0.0));
 			w.Add(3, name);
 			w.Add(1, "");
-			w.Add(0, "ENDBLK");
+			WriteBlockEntity(w, "ENDBLK", name, record, "AcDbBlockEnd");
+		}
+
+		// The entity header that a block and its end share; paper space marks both with 67.
+		private static void WriteBlockEntity(DxfWriter w, string type, string name, string record, string subclass)
+		{
+			w.Add(0, type);
 			w.Add(5, w.NextHandle());
 			w.Add(330, record);
 			w.Add(100, "AcDbEntity");
 			if (name == "*Paper_Space")
 				w.Add(67, 1);
 			w.Add(8, "0");
-			w.Add(100, "AcDbBlockEnd");
+			w.Add(100, subclass);
 		}
 	}
 
