@@ -71,12 +71,26 @@ namespace SmartExporter.Tests
 				Assert.Equal(pair[0], pair[1], 9);
 		}
 
-		static List<Entity> Export(ExportOptions options, Action<CalloutMarkers.DxfExporter, ExportDisplay> draw)
+		/// <summary>A view whose display has no clip region, which the display's draw methods allow for.</summary>
+		class UnclippedView : IActiveView
+		{
+			class UnclippedDisplay : ScreenDisplayClass, IDraw
+			{
+				IGeometry IDraw.ClipRegion { get { return null; } }
+			}
+
+			public IScreenDisplay ScreenDisplay { get; } = new UnclippedDisplay();
+			public IEnvelope Extent { get; set; }
+			public void Refresh() { }
+		}
+
+		static List<Entity> Export(ExportOptions options, Action<CalloutMarkers.DxfExporter, ExportDisplay> draw, IActiveView view = null)
 		{
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxf");
 			CalloutMarkers.DxfExporter context = BehindTheScript.CreateContext(file, options, esriUnits.esriPoints);
-			var map = new MapClass { MapUnits = esriUnits.esriPoints };
-			map.Extent = Box(0, 0, 100, 80);
+			IActiveView map = view ?? new MapClass();
+			map.ScreenDisplay.DisplayTransformation.Units = esriUnits.esriPoints;
+			map.ScreenDisplay.DisplayTransformation.VisibleBounds = Box(0, 0, 100, 80);
 			map.ScreenDisplay.DisplayTransformation.ReferenceScale = 1;
 			using (var display = new ExportDisplay(context, map, map))
 			{
@@ -273,7 +287,7 @@ namespace SmartExporter.Tests
 		}
 
 		[Fact]
-		public void PointsAndTextOutsideTheClipRegionAreDropped()
+		public void PointsAndTextOutsideTheClipRegionAreDroppedAndNoneWithoutOne()
 		{
 			List<Entity> entities = Export(new ExportOptions { PointFormat = ExportAsPoint }, (context, display) =>
 			{
@@ -285,6 +299,13 @@ namespace SmartExporter.Tests
 			Assert.Equal(new[] { "POINT", "TEXT" }, entities.Select(e => e.Type));
 			Assert.Equal(new[] { 10.0, 10 }, Vertices(entities[0]));
 			Assert.Equal("in", entities[1].Get(1).Single());
+
+			entities = Export(new ExportOptions { PointFormat = ExportAsPoint }, (context, display) =>
+			{
+				display.DrawMultipoint(Shape(new MultipointClass(), 50, 40));
+				display.DrawText(Point(50, 40), "unclipped");
+			}, new UnclippedView());
+			Assert.Equal(new[] { "POINT", "TEXT" }, entities.Select(e => e.Type));
 		}
 
 		[Fact]

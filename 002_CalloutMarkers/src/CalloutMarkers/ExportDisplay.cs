@@ -342,7 +342,7 @@ namespace CalloutMarkers
         {
             try
             {
-                if (!((IRelationalOperator) ClipRegion).Contains(geometry))
+                if ((ClipRegion != null) && !((IRelationalOperator) ClipRegion).Contains(geometry))
                     return;
                 // While the grid tick symbol is drawn, the tracker is given the point. The finally
                 // block always clears it, even when an export throws.
@@ -743,7 +743,7 @@ namespace CalloutMarkers
                             Y = y,
                             SpatialReference = geometry.SpatialReference
                         };
-                        if (!((IRelationalOperator) ClipRegion).Contains(characterPoint))
+                        if ((ClipRegion != null) && !((IRelationalOperator) ClipRegion).Contains(characterPoint))
                             continue;
                         context.ExportText(characterPoint, character.ToString(), characterSymbol, this);
                     }
@@ -752,7 +752,7 @@ namespace CalloutMarkers
                 {
                     // Polygon text is exported only when the whole polygon lies inside the clip
                     // region.
-                    if (((IRelationalOperator) ClipRegion).Contains(polygon))
+                    if ((ClipRegion == null) || ((IRelationalOperator) ClipRegion).Contains(polygon))
                         context.ExportTextInEnvelope(polygon.Envelope, text, textSymbol, this);
                 }
                 else
@@ -814,7 +814,7 @@ namespace CalloutMarkers
                         }
                     }
 
-                    if (!((IRelationalOperator) ClipRegion).Contains(point))
+                    if ((ClipRegion != null) && !((IRelationalOperator) ClipRegion).Contains(point))
                         return;
                     context.ExportText(point, text, textSymbol, this);
                 }
