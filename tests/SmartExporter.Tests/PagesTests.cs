@@ -8,6 +8,8 @@ using DxfExporter = Dalsatra.SmartExporter.DxfExporter;
 using Dalsatra.SmartExporter.PropertyPages.FormatAndSymbology;
 using Dalsatra.SmartExporter.PropertyPages.OutputOptions;
 using Dalsatra.SmartExporter.Settings;
+using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Framework;
 using Microsoft.Win32;
@@ -21,9 +23,12 @@ namespace SmartExporter.Tests
 	public class PagesTests
 	{
 		/// <summary>Runs the sample document and opens the page on the exporter as the host does, in a shown window.</summary>
-		static Form OpenPage(IComPropertyPage page, DxfExporter exporter, bool layoutView)
+		static Form OpenPage(IComPropertyPage page, DxfExporter exporter, bool layoutView, params IMap[] moreMaps)
 		{
-			AppRefClass.Running = new MxApplication { Document = SampleDocument.Build(layoutView) };
+			MxDocumentClass document = SampleDocument.Build(layoutView);
+			foreach (IMap map in moreMaps)
+				document.Maps.Add(map);
+			AppRefClass.Running = new MxApplication { Document = document };
 			ISet objects = new SetClass();
 			objects.Add(exporter);
 			page.SetObjects(objects);
@@ -85,12 +90,14 @@ namespace SmartExporter.Tests
 			settings.SetFileNameTemplate("");
 			try
 			{
-				using (Form window = OpenPage(page, exporter, true))
+				using (Form window = OpenPage(page, exporter, true, new MapClass { Name = "Key plan" }))
 				{
 					Assert.False(string.IsNullOrEmpty(page.Title));
-					var map = (KeyValuePair<int, string>)Find<ComboBox>(window, c => c.TabIndex == 4).SelectedItem;
+					ComboBox maps = Find<ComboBox>(window, c => c.TabIndex == 4);
+					var map = (KeyValuePair<int, string>)maps.SelectedItem;
 					Assert.StartsWith("0", settings.GetFileNameTemplate());
 					Assert.EndsWith(map.Value, settings.GetFileNameTemplate());
+					maps.SelectedIndex = 1;
 					Find<RadioButton>(window, r => r.TabIndex == 1).PerformClick();
 					Assert.True(settings.GetSkipHidden());
 					ComboBox attributes = Find<ComboBox>(window, c => c.TabIndex == 2);
@@ -99,6 +106,14 @@ namespace SmartExporter.Tests
 					Assert.True(settings.GetExportAttributes());
 					Find<CheckBox>(window, c => true).Checked = true;
 					Assert.True(settings.GetIncludeZ());
+					page.Deactivate();
+				}
+				string chosen = settings.GetFileNameTemplate();
+				// Reopened, the page shows the stored map again.
+				using (Form window = OpenPage(page, exporter, true, new MapClass { Name = "Key plan" }))
+				{
+					Assert.Equal(1, Find<ComboBox>(window, c => c.TabIndex == 4).SelectedIndex);
+					Assert.Equal(chosen, settings.GetFileNameTemplate());
 					page.Deactivate();
 				}
 				exporter.StoreForCurrentUser(registryPath);

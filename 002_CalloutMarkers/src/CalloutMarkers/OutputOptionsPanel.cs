@@ -57,12 +57,15 @@ namespace CalloutMarkers
                 int defItemIndex;
                 MapHelpers.ListMapNames(out items, out defItemIndex);
 
-                // Stays -1 when no page size equals the saved template, and then the default index
-                // from the helper is selected.
+                // Stays -1 when no item, in the change handler's "key, separator, name" form,
+                // equals the saved template, and then the default index from the helper is selected.
                 int index = -1;
                 for (int i = 0; i < items.Length; i++)
                 {
-                    if (dxfExporter.GetSettings().GetFileNameTemplate() == items[i])
+                    if (dxfExporter.GetSettings().GetFileNameTemplate() ==
+                        i.ToString(System.Globalization.NumberFormatInfo.InvariantInfo)
+                        + StringTable.StringEntry026()
+                        + items[i])
                         index = i;
                     pageSizeComboBox.Items.Add(
                         new KeyValuePair<int, string>(i, items[i]));
