@@ -12,6 +12,7 @@ using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Framework;
+using ESRI.ArcGIS.Geometry;
 using Xunit;
 
 namespace SmartExporter.Tests
@@ -25,12 +26,24 @@ namespace SmartExporter.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxf");
 		}
 
+		/// <summary>A layer that is not a feature layer, as a raster layer is: it draws one text.</summary>
+		class NoteLayer : LayerBase
+		{
+			public override void Draw(esriDrawPhase drawPhase, IDisplay display, ITrackCancel trackCancel)
+			{
+				if (drawPhase == esriDrawPhase.esriDPGeography)
+					display.DrawText(new PointClass { X = 50, Y = 50 }, "Note");
+			}
+		}
+
 		[Fact]
 		public void DataViewIsWrittenOnLayersNamedAfterTheMapLayersInMapUnits()
 		{
 			MxDocumentClass document = SampleDocument.Build(false);
 			IMap map = document.FocusMap;
+			map.AddLayer(new NoteLayer { Name = "Notes" });
 			ExportOptions options = new ExportOptions { PointFormat = PointOutputFormat.ExportAsPoint };
+			options.SetExportHatches(true);
 			string fileName = TempFile();
 			DxfExporter context = BehindTheScript.CreateContext(fileName, options, esriUnits.esriInches);
 			MapExporter.DrawMap(context, document, map, (IActiveView)map);
@@ -47,7 +60,7 @@ namespace SmartExporter.Tests
 			Assert.Equal(new[] { 5.0, 48, 95 }, path.Numbers(10));
 			Assert.NotEqual("Continuous", path.Get(6).Single());
 			Assert.Equal(new[] { 25.0, 70 }, entities.Where(e => e.Type == "POINT" && e.Layer == "Wells").Select(e => e.Numbers(10).Single()));
-			Assert.Equal(new[] { "Parcel 1", "Parcel 2" }, entities.Where(e => e.Type == "TEXT").Select(e => e.Get(1).Single()));
+			Assert.Equal(new[] { "Note", "Parcel 1", "Parcel 2" }, entities.Where(e => e.Type == "TEXT").Select(e => e.Get(1).Single()));
 		}
 
 		static List<BehindTheScript.Entity> ExportLayout(MxDocumentClass document, ExportOptions options, IActiveView pageView, esriUnits units)

@@ -159,9 +159,8 @@ namespace CalloutMarkers
 
 		private static bool ConvertLayerSymbols(ILayer m, bool n)
 		{
-			// This is a direct cast, so a layer that is not a feature layer throws instead of
-			// reaching the null check.
-			IFeatureLayer2 o = (IFeatureLayer2)m;
+			// A layer that is not a feature layer has no symbols to convert.
+			IFeatureLayer2 o = m as IFeatureLayer2;
 			if (o == null)
 			{
 				return false;
