@@ -180,60 +180,66 @@ namespace Dalsatra.SmartExporter
 				currentPageLayout.ZoomToWhole();
 			}
 
-			if (!GetSettings().GetIncludeZ())
+			// Symbol levels are restored in the finally, even when the toolbox or a page fails.
+			try
 			{
-				// Single-file export: page count 0 and index -1 mean the whole document.
-				MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), ExportFileName, 0, -1);
-			}
-			else
-			{
-				B.IGeoProcessor2 gp = new B.GeoProcessorClass();
-				try
+				if (!GetSettings().GetIncludeZ())
 				{
-					gp.AddToolbox(G.Path.Combine(ProductInfo.AssemblyDirectory, Resources.ToolboxFolder, Resources.PrintingGeoProcessingTools));
+					// Single-file export: page count 0 and index -1 mean the whole document.
+					MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), ExportFileName, 0, -1);
 				}
-				catch
+				else
 				{
-					MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					throw new G.IOException(Resources.ErrorExporting);
-				}
-
-				// Pages are 1-based for the tool and 0-based (i) for ExportDocument.
-				int pageCount = new PrintAndExportClass().get_PageCount((IActiveView)MapHelpers.GetMxDocument().PageLayout);
-				for (int i = 0; i < pageCount; i++)
-				{
-					var page = i + 1;
+					B.IGeoProcessor2 gp = new B.GeoProcessorClass();
 					try
 					{
-						var parameters = new E.VarArrayClass();
-						parameters.Add((long)page);
-						gp.Execute(Resources.PrintAndExportPdfToolName, parameters, null);
+						gp.AddToolbox(G.Path.Combine(ProductInfo.AssemblyDirectory, Resources.ToolboxFolder, Resources.PrintingGeoProcessingTools));
 					}
 					catch
 					{
-						MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						throw new G.IOException(Resources.ErrorExporting);
 					}
-					// Example: "plan.dxf" on page 2 becomes "plan" + separator + "2" + ".dxf".
-					// Invariant digits keep file names the same under any culture.
-					var fileName = G.Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + G.Path.GetExtension(ExportFileName));
-					// A false result skips the remaining pages, but symbol levels are still
-					// restored below.
-					if (!MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), fileName, pageCount, i))
+
+					// Pages are 1-based for the tool and 0-based (i) for ExportDocument.
+					int pageCount = new PrintAndExportClass().get_PageCount((IActiveView)MapHelpers.GetMxDocument().PageLayout);
+					for (int i = 0; i < pageCount; i++)
 					{
-						break;
+						var page = i + 1;
+						try
+						{
+							var parameters = new E.VarArrayClass();
+							parameters.Add((long)page);
+							gp.Execute(Resources.PrintAndExportPdfToolName, parameters, null);
+						}
+						catch
+						{
+							MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							throw new G.IOException(Resources.ErrorExporting);
+						}
+						// Example: "plan.dxf" on page 2 becomes "plan" + separator + "2" + ".dxf".
+						// Invariant digits keep file names the same under any culture.
+						var fileName = G.Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + G.Path.GetExtension(ExportFileName));
+						// A false result skips the remaining pages, but symbol levels are still
+						// restored below.
+						if (!MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), fileName, pageCount, i))
+						{
+							break;
+						}
 					}
 				}
 			}
-
-			//reset map symbol level setting here
-			for (int i = 0; i < MapHelpers.GetMxDocument().Maps.Count; i++)
+			finally
 			{
-				// Only maps whose flag differs from the snapshot are written and refreshed.
-				if (MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
+				//reset map symbol level setting here
+				for (int i = 0; i < MapHelpers.GetMxDocument().Maps.Count; i++)
 				{
-					MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
-					((IActiveView)MapHelpers.GetMxDocument().Maps[i]).Refresh();
+					// Only maps whose flag differs from the snapshot are written and refreshed.
+					if (MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
+					{
+						MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
+						((IActiveView)MapHelpers.GetMxDocument().Maps[i]).Refresh();
+					}
 				}
 			}
 
