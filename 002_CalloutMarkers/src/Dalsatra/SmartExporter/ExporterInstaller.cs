@@ -63,9 +63,10 @@ namespace Dalsatra.SmartExporter
 
 			Process process = Process.Start(new ProcessStartInfo(regasmPath, arguments) { CreateNoWindow = true, UseShellExecute = false });
 			if (process == null) throw new IOException(Resources.ErrorEsriRegAsmDidNotStart);
-			process.WaitForExit(15000);
-			int exitCode = process.ExitCode;
+			bool exited = process.WaitForExit(15000);
+			int exitCode = exited ? process.ExitCode : 0;
 			process.Close();
+			if (!exited) throw new IOException(Resources.ErrorEsriRegAsmDidNotFinish);
 
 			// Only negative exit codes count as failure, so positive codes let the install go on.
 			if (exitCode < 0) throw new IOException(Resources.ErrorEsriRegAsmCodedIncorrectly + exitCode);
