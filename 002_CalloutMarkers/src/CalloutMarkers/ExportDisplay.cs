@@ -345,8 +345,10 @@ namespace CalloutMarkers
                 if ((ClipRegion != null) && !((IRelationalOperator) ClipRegion).Contains(geometry))
                     return;
                 // While the grid tick symbol is drawn, the tracker is given the point. The finally
-                // block always clears it, even when an export throws.
-                if ((GetTracker() != null) && (GetTracker().GetMapGrid().TickMarkSymbol == symbol))
+                // block of the call that set it clears it, even when an export throws, so the
+                // layers of a multilayer tick symbol all keep it.
+                bool tracked = (GetTracker() != null) && (GetTracker().GetMapGrid().TickMarkSymbol == symbol);
+                if (tracked)
                     GetTracker().SetPoint((IPoint) geometry);
                 try
                 {
@@ -420,7 +422,7 @@ namespace CalloutMarkers
                 }
                 finally
                 {
-                    if (GetTracker() != null)
+                    if (tracked)
                         GetTracker().SetPoint((IPoint) null);
                 }
             }
