@@ -834,9 +834,9 @@ namespace CalloutMarkers
       using (System.Drawing.FontFamily fontFamily = new System.Drawing.FontFamily(font.Name))
       {
         System.Drawing.FontStyle fontStyle = SymbolExportHelper.ToBasicFontStyle(font);
-        GraphicsPath graphicsPath = new GraphicsPath(FillMode.Alternate);
+        using GraphicsPath graphicsPath = new GraphicsPath(FillMode.Alternate);
         graphicsPath.AddString(Strings.StringTable.StringEntry255(), fontFamily, (int) fontStyle, 72f, new System.Drawing.PointF(0.0f, 0.0f), System.Drawing.StringFormat.GenericDefault);
-        System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix(1f, 0.0f, 0.0f, 1f, 0.0f, 0.0f);
+        using System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix(1f, 0.0f, 0.0f, 1f, 0.0f, 0.0f);
         graphicsPath.Flatten(matrix, 0.072f);
         if (graphicsPath.PathPoints.Any())
           heightFactor = (double) (graphicsPath.PathPoints.Max(p2 => p2.Y) -

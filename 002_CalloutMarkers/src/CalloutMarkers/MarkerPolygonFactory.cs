@@ -21,13 +21,13 @@ namespace CalloutMarkers
 		/// </summary>
 		public static IPolygon CreateCharacterMarkerPolygon(ICharacterMarkerSymbol symbol, IPoint point, ExportDisplay display)
 		{
-			FontFamily fontFamily = new FontFamily(symbol.Font.Name);
+			using FontFamily fontFamily = new FontFamily(symbol.Font.Name);
 			FontStyle fontStyle = SymbolExportHelper.ToFontStyle(symbol.Font);
 			string str = ((char)symbol.CharacterIndex).ToString();
-			GraphicsPath graphicsPath = new GraphicsPath(FillMode.Alternate);
+			using GraphicsPath graphicsPath = new GraphicsPath(FillMode.Alternate);
 			double size = symbol.Size * display.GetDisplayUnitScale();
 			graphicsPath.AddString(str, fontFamily, (int)fontStyle, (float)size, new PointF(0, 0), StringFormat.GenericDefault);
-			Matrix matrix = new Matrix(1, 0, 0, 1, 0, 0);
+			using Matrix matrix = new Matrix(1, 0, 0, 1, 0, 0);
 			// Flattening turns curves into line segments with a tolerance of one thousandth of the
 			// size, so a size of 10 allows 0.01.
 			graphicsPath.Flatten(matrix, (float)(size / 1000));
