@@ -753,7 +753,7 @@ namespace CalloutMarkers
                 else if ((polygon = geometry as IPolygon) != null)
                 {
                     // Polygon text is exported only when the whole polygon lies inside the clip
-                    // region.
+                    // region, or when the display has none.
                     if ((ClipRegion == null) || ((IRelationalOperator) ClipRegion).Contains(polygon))
                         context.ExportTextInEnvelope(polygon.Envelope, text, textSymbol, this);
                 }
