@@ -45,7 +45,7 @@ namespace SmartExporter.Tests
 		/// </summary>
 		public static List<Entity> Save(DxfExporter context, string fileName)
 		{
-			context.SetEnabled(false);
+			context.Finish(false);
 			string[] lines = File.ReadAllLines(fileName);
 			var entities = new List<Entity>();
 			bool inEntities = false;

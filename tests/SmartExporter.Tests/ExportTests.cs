@@ -43,7 +43,7 @@ namespace SmartExporter.Tests
 			IMap map = document.FocusMap;
 			map.AddLayer(new NoteLayer { Name = "Notes" });
 			ExportOptions options = new ExportOptions { PointFormat = PointOutputFormat.ExportAsPoint };
-			options.SetExportHatches(true);
+			options.SetConvertLineSymbols(true);
 			string fileName = TempFile();
 			DxfExporter context = BehindTheScript.CreateContext(fileName, options, esriUnits.esriInches);
 			MapExporter.DrawMap(context, document, map, (IActiveView)map);
@@ -92,7 +92,7 @@ namespace SmartExporter.Tests
 			Assert.NotEmpty(parcelX);
 			Assert.All(parcelX, x => Assert.InRange(x, 25.4, 190.5));
 
-			options.SetClosePolylines(true);
+			options.SetSnapToGrid(true);
 			List<BehindTheScript.Entity> sheet = ExportLayout(document, options, (IActiveView)document.FocusMap, esriUnits.esriMillimeters);
 			List<BehindTheScript.Entity> ticks = sheet.Where(e => e.Type == "POINT" && e.Layer.EndsWith("Measured Grid")).ToList();
 			Assert.NotEmpty(ticks);
@@ -129,7 +129,7 @@ namespace SmartExporter.Tests
 			{
 				AppRefClass.Running = new MxApplication { Document = document, hWnd = mainWindow.Handle.ToInt32() };
 				var exporter = new Dalsatra.SmartExporter.DxfExporter { ExportFileName = TempFile(), TrackCancel = new CancelTracker() };
-				exporter.GetSettings().SetIncludeZ(true);
+				exporter.GetSettings().SetExportAllPages(true);
 
 				// Page 1 is selected, then its export stops at the trial script: the unlicensed
 				// reminder and the error are shown, and the remaining page is skipped.

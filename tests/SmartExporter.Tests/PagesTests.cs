@@ -78,16 +78,16 @@ namespace SmartExporter.Tests
 			var page = new OutputOptionsPage();
 			var exporter = new DxfExporter();
 			ExportOptions settings = exporter.GetSettings();
-			settings.SetSkipHidden(true);
+			settings.SetExportCurrentPage(true);
 			using (Form window = OpenPage(page, exporter, false))
 			{
 				// Radio buttons by tab order: 1 is the current page, 3 the map sheet.
 				Assert.False(Find<RadioButton>(window, r => r.TabIndex == 1).Enabled);
 				Assert.True(Find<RadioButton>(window, r => r.TabIndex == 3).Checked);
-				Assert.False(settings.GetSkipHidden());
+				Assert.False(settings.GetExportCurrentPage());
 				page.Deactivate();
 			}
-			settings.SetFileNameTemplate("");
+			settings.SetSelectedMap("");
 			try
 			{
 				using (Form window = OpenPage(page, exporter, true, new MapClass { Name = "Key plan" }))
@@ -95,34 +95,34 @@ namespace SmartExporter.Tests
 					Assert.False(string.IsNullOrEmpty(page.Title));
 					ComboBox maps = Find<ComboBox>(window, c => c.TabIndex == 4);
 					var map = (KeyValuePair<int, string>)maps.SelectedItem;
-					Assert.StartsWith("0", settings.GetFileNameTemplate());
-					Assert.EndsWith(map.Value, settings.GetFileNameTemplate());
+					Assert.StartsWith("0", settings.GetSelectedMap());
+					Assert.EndsWith(map.Value, settings.GetSelectedMap());
 					maps.SelectedIndex = 1;
 					Find<RadioButton>(window, r => r.TabIndex == 1).PerformClick();
-					Assert.True(settings.GetSkipHidden());
-					ComboBox attributes = Find<ComboBox>(window, c => c.TabIndex == 2);
-					Assert.True(attributes.Enabled);
-					attributes.SelectedIndex = 0;
-					Assert.True(settings.GetExportAttributes());
+					Assert.True(settings.GetExportCurrentPage());
+					ComboBox pageUnits = Find<ComboBox>(window, c => c.TabIndex == 2);
+					Assert.True(pageUnits.Enabled);
+					pageUnits.SelectedIndex = 0;
+					Assert.True(settings.GetUseInches());
 					Find<CheckBox>(window, c => true).Checked = true;
-					Assert.True(settings.GetIncludeZ());
+					Assert.True(settings.GetExportAllPages());
 					page.Deactivate();
 				}
-				string chosen = settings.GetFileNameTemplate();
+				string chosen = settings.GetSelectedMap();
 				// Reopened, the page shows the stored map again.
 				using (Form window = OpenPage(page, exporter, true, new MapClass { Name = "Key plan" }))
 				{
 					Assert.Equal(1, Find<ComboBox>(window, c => c.TabIndex == 4).SelectedIndex);
-					Assert.Equal(chosen, settings.GetFileNameTemplate());
+					Assert.Equal(chosen, settings.GetSelectedMap());
 					page.Deactivate();
 				}
 				exporter.StoreForCurrentUser(registryPath);
 				var restored = new DxfExporter();
 				restored.RestoreForCurrentUser(registryPath);
-				Assert.True(restored.GetSettings().GetSkipHidden());
-				Assert.True(restored.GetSettings().GetExportAttributes());
-				Assert.False(restored.GetSettings().GetIncludeZ());
-				Assert.Equal(settings.GetFileNameTemplate(), restored.GetSettings().GetFileNameTemplate());
+				Assert.True(restored.GetSettings().GetExportCurrentPage());
+				Assert.True(restored.GetSettings().GetUseInches());
+				Assert.False(restored.GetSettings().GetExportAllPages());
+				Assert.Equal(settings.GetSelectedMap(), restored.GetSettings().GetSelectedMap());
 			}
 			finally
 			{

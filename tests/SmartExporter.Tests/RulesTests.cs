@@ -183,7 +183,7 @@ namespace SmartExporter.Tests
 		public void GridSnapsTickMarksAndOpenAxisAlignedLines()
 		{
 			var options = new ExportOptions { PointFormat = ExportAsPoint };
-			options.SetClosePolylines(true);
+			options.SetSnapToGrid(true);
 			var grid = new MeasuredGridClass { XOrigin = 1000, YOrigin = 1000, XIntervalSize = 500, YIntervalSize = 500, Units = esriUnits.esriPoints };
 			Vector2 offset = default(Vector2), otherMarker = default(Vector2), switchedOff = default(Vector2);
 			List<Entity> entities = Export(options, (context, display) =>
@@ -203,7 +203,7 @@ namespace SmartExporter.Tests
 				Line(1880, 1100, 1880, 1900, 1880, 1100);
 				display.DisplayTransformation.Rotation = 30;
 				Line(1100, 1260, 1900, 1260);
-				options.SetClosePolylines(false);
+				options.SetSnapToGrid(false);
 				switchedOff = context.GetTickMarkOffset(display, Point(1880, 1260));
 			});
 			Assert.Equal(new[] { 120.0, 240 }, new[] { offset.X, offset.Y });

@@ -19,8 +19,8 @@ namespace SmartExporter.Tests
 				ExportOptions settings = exporter.GetSettings();
 				settings.SetWriteBinary(true);
 				settings.SetVersion(DxfVersion.AutoCad14);
-				settings.SetFileNameTemplate("1|Layers");
-				settings.SetIncludeZ(true);
+				settings.SetSelectedMap("1|Layers");
+				settings.SetExportAllPages(true);
 				settings.PolygonFormat = PolygonOutputFormat.JustAThinClosedPolyline;
 				settings.LabelMode = LabelEngine.SmartExporterEngineToSeparateLayers;
 				exporter.StoreForCurrentUser(registryPath);
@@ -30,16 +30,16 @@ namespace SmartExporter.Tests
 				ExportOptions loaded = restored.GetSettings();
 				Assert.True(loaded.GetWriteBinary());
 				Assert.Equal(DxfVersion.AutoCad14, loaded.GetVersion());
-				Assert.Equal("1|Layers", loaded.GetFileNameTemplate());
-				Assert.False(loaded.GetIncludeZ());
-				Assert.False(loaded.GetSkipHidden());
+				Assert.Equal("1|Layers", loaded.GetSelectedMap());
+				Assert.False(loaded.GetExportAllPages());
+				Assert.False(loaded.GetExportCurrentPage());
 				Assert.Equal(PolygonOutputFormat.JustAThinClosedPolyline, loaded.PolygonFormat);
 				Assert.Equal(LabelEngine.SmartExporterEngineToSeparateLayers, loaded.LabelMode);
 
 				restored.RestoreDefault();
 				Assert.False(loaded.GetWriteBinary());
 				Assert.Equal(DxfVersion.AutoCad2013, loaded.GetVersion());
-				Assert.Equal("", loaded.GetFileNameTemplate());
+				Assert.Equal("", loaded.GetSelectedMap());
 				Assert.Equal(PolygonOutputFormat.FillAsHatchAndOutlineAsPolyline, loaded.PolygonFormat);
 				Assert.Equal(LabelEngine.ArcMapEngineToASingleLayer, loaded.LabelMode);
 			}

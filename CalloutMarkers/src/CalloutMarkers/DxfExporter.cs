@@ -16,7 +16,7 @@ namespace CalloutMarkers
 {
   /// <summary>
   /// Collects every exported point, line, fill and label into one netDxf document, which is written
-  /// only when SetEnabled runs. Layers, text styles, font height ratios and resolved font names are
+  /// only when Finish runs. Layers, text styles, font height ratios and resolved font names are
   /// cached by key, so each is created and added to the document once. Every converted coordinate
   /// widens a bounding box that sets the initial view.
   /// </summary>
@@ -81,10 +81,10 @@ namespace CalloutMarkers
     }
 
     /// <summary>
-    /// Returns true once cancelled, despite the name. The flag latches: after Continue() has
-    /// returned false once, it is no longer queried.
+    /// Returns true once cancelled. The flag latches: after Continue() has returned false once, it
+    /// is no longer queried.
     /// </summary>
-    public bool Enabled()
+    public bool IsCancelled()
     {
       if (!this._cancelled && !this.TrackCancel().Continue())
         this._cancelled = true;
@@ -150,7 +150,7 @@ namespace CalloutMarkers
     /// converted. A height of 1.4 times the Y extent leaves 20% of that extent above and below.
     /// Example: Y from 0 to 100 gives ViewHeight 140 centred on 50.
     /// </summary>
-    public void SetEnabled(bool enabled)
+    public void Finish(bool aborted)
     {
       if (this._boundingLowerX != double.MaxValue && this._boundingLowerY != double.MaxValue)
       {
@@ -242,14 +242,14 @@ namespace CalloutMarkers
     }
 
     /// <summary>
-    /// Returns the grid to snap to, or null. A grid is returned only if GetClosePolylines is set,
-    /// the grid from GetTracker().B() is a projected grid, and its spatial reference is null or
+    /// Returns the grid to snap to, or null. A grid is returned only if GetSnapToGrid is set,
+    /// the grid from GetTracker().GetMapGrid() is a projected grid, and its spatial reference is null or
     /// equal to that of GetTracker().GetMap(). In addition, GetTracker().GetMap() must be the page view, and
     /// the grid must be a Graticule or MeasuredGrid.
     /// </summary>
     private static IMapGrid GetActiveGrid(ExportDisplay display)
     {
-      if (!display.GetContext().GetSettings().GetClosePolylines())
+      if (!display.GetContext().GetSettings().GetSnapToGrid())
         return (IMapGrid) null;
       IMapGrid imapGrid = display.GetTracker()?.GetMapGrid();
       if (imapGrid == null)

@@ -835,7 +835,7 @@ namespace CalloutMarkers
             double angle = symbol.Angle;
             if ((symbol is ISymbolRotation) && !((ISymbolRotation) symbol).RotateWithTransform)
                 angle -= GetMapView().ScreenDisplay.DisplayTransformation.Rotation;
-            if (context.GetSettings().GetExportLabels())
+            if (context.GetSettings().GetKeepTextUpright())
             {
                 for (; angle < -90; angle += 180)
                 {

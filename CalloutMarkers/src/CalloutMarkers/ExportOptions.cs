@@ -7,22 +7,22 @@ namespace CalloutMarkers
 {
 	/// <summary>
 	/// The export settings that the pages edit and the export reads. A new instance holds the
-	/// defaults: every flag off, every list at its first value and no file name template.
+	/// defaults: every flag off, every list at its first value and no selected map.
 	/// </summary>
 	internal class ExportOptions
 	{
-		public static bool IsEnabled;
+		public static bool DrawPrintableBounds;
 
 		private bool writeBinary;
-		private bool closePolylines;
-		private bool exportLabels;
-		private bool exportHatches;
+		private bool snapToGrid;
+		private bool keepTextUpright;
+		private bool convertLineSymbols;
 		private DxfVersion version;
 		private bool mergeLayers;
-		private bool skipHidden;
-		private bool exportAttributes;
-		private string fileNameTemplate = "";
-		private bool includeZ;
+		private bool exportCurrentPage;
+		private bool useInches;
+		private string selectedMap = "";
+		private bool exportAllPages;
 
 		public PointOutputFormat PointFormat { get; set; }
 		public LineOutputFormat LineFormat { get; set; }
@@ -31,40 +31,41 @@ namespace CalloutMarkers
 
 		public bool GetWriteBinary() { return writeBinary; }
 		public void SetWriteBinary(bool value) { writeBinary = value; }
-		public bool GetClosePolylines() { return closePolylines; }
-		public void SetClosePolylines(bool value) { closePolylines = value; }
-		public bool GetExportLabels() { return exportLabels; }
-		public void SetExportLabels(bool value) { exportLabels = value; }
-		public bool GetExportHatches() { return exportHatches; }
-		public void SetExportHatches(bool value) { exportHatches = value; }
+		public bool GetSnapToGrid() { return snapToGrid; }
+		public void SetSnapToGrid(bool value) { snapToGrid = value; }
+		public bool GetKeepTextUpright() { return keepTextUpright; }
+		public void SetKeepTextUpright(bool value) { keepTextUpright = value; }
+		public bool GetConvertLineSymbols() { return convertLineSymbols; }
+		public void SetConvertLineSymbols(bool value) { convertLineSymbols = value; }
 		public DxfVersion GetVersion() { return version; }
 		public void SetVersion(DxfVersion value) { version = value; }
 		public bool GetMergeLayers() { return mergeLayers; }
 		public void SetMergeLayers(bool value) { mergeLayers = value; }
-		public bool GetSkipHidden() { return skipHidden; }
-		public void SetSkipHidden(bool value) { skipHidden = value; }
-		public bool GetExportAttributes() { return exportAttributes; }
-		public void SetExportAttributes(bool value) { exportAttributes = value; }
-		public string GetFileNameTemplate() { return fileNameTemplate; }
-		public void SetFileNameTemplate(string value) { fileNameTemplate = value; }
-		public bool GetIncludeZ() { return includeZ; }
-		public void SetIncludeZ(bool value) { includeZ = value; }
+		public bool GetExportCurrentPage() { return exportCurrentPage; }
+		public void SetExportCurrentPage(bool value) { exportCurrentPage = value; }
+		public bool GetUseInches() { return useInches; }
+		public void SetUseInches(bool value) { useInches = value; }
+		public string GetSelectedMap() { return selectedMap; }
+		public void SetSelectedMap(string value) { selectedMap = value; }
+		public bool GetExportAllPages() { return exportAllPages; }
+		public void SetExportAllPages(bool value) { exportAllPages = value; }
 
 		/// <summary>
 		/// Each setting is one string value under keyPath. A missing or unreadable value keeps the
-		/// current setting.
+		/// current setting. The value names are the ones already stored, so some differ from the
+		/// setting names.
 		/// </summary>
 		public void LoadSettings(string keyPath)
 		{
 			writeBinary = Read(keyPath, "WriteBinary", writeBinary);
-			closePolylines = Read(keyPath, "ClosePolylines", closePolylines);
-			exportLabels = Read(keyPath, "ExportLabels", exportLabels);
-			exportHatches = Read(keyPath, "ExportHatches", exportHatches);
+			snapToGrid = Read(keyPath, "ClosePolylines", snapToGrid);
+			keepTextUpright = Read(keyPath, "ExportLabels", keepTextUpright);
+			convertLineSymbols = Read(keyPath, "ExportHatches", convertLineSymbols);
 			version = Read(keyPath, "Version", version);
 			mergeLayers = Read(keyPath, "MergeLayers", mergeLayers);
-			skipHidden = Read(keyPath, "SkipHidden", skipHidden);
-			exportAttributes = Read(keyPath, "ExportAttributes", exportAttributes);
-			fileNameTemplate = RegistrySettings.ReadRegistryValue(keyPath + "\\FileNameTemplate", fileNameTemplate);
+			exportCurrentPage = Read(keyPath, "SkipHidden", exportCurrentPage);
+			useInches = Read(keyPath, "ExportAttributes", useInches);
+			selectedMap = RegistrySettings.ReadRegistryValue(keyPath + "\\FileNameTemplate", selectedMap);
 			PointFormat = Read(keyPath, "PointFormat", PointFormat);
 			LineFormat = Read(keyPath, "LineFormat", LineFormat);
 			PolygonFormat = Read(keyPath, "PolygonFormat", PolygonFormat);
@@ -74,14 +75,14 @@ namespace CalloutMarkers
 		public void SaveSettings(string keyPath)
 		{
 			Write(keyPath, "WriteBinary", writeBinary);
-			Write(keyPath, "ClosePolylines", closePolylines);
-			Write(keyPath, "ExportLabels", exportLabels);
-			Write(keyPath, "ExportHatches", exportHatches);
+			Write(keyPath, "ClosePolylines", snapToGrid);
+			Write(keyPath, "ExportLabels", keepTextUpright);
+			Write(keyPath, "ExportHatches", convertLineSymbols);
 			Write(keyPath, "Version", version);
 			Write(keyPath, "MergeLayers", mergeLayers);
-			Write(keyPath, "SkipHidden", skipHidden);
-			Write(keyPath, "ExportAttributes", exportAttributes);
-			Write(keyPath, "FileNameTemplate", fileNameTemplate);
+			Write(keyPath, "SkipHidden", exportCurrentPage);
+			Write(keyPath, "ExportAttributes", useInches);
+			Write(keyPath, "FileNameTemplate", selectedMap);
 			Write(keyPath, "PointFormat", PointFormat);
 			Write(keyPath, "LineFormat", LineFormat);
 			Write(keyPath, "PolygonFormat", PolygonFormat);
@@ -92,15 +93,15 @@ namespace CalloutMarkers
 		{
 			ExportOptions defaults = new ExportOptions();
 			writeBinary = defaults.writeBinary;
-			closePolylines = defaults.closePolylines;
-			exportLabels = defaults.exportLabels;
-			exportHatches = defaults.exportHatches;
+			snapToGrid = defaults.snapToGrid;
+			keepTextUpright = defaults.keepTextUpright;
+			convertLineSymbols = defaults.convertLineSymbols;
 			version = defaults.version;
 			mergeLayers = defaults.mergeLayers;
-			skipHidden = defaults.skipHidden;
-			exportAttributes = defaults.exportAttributes;
-			fileNameTemplate = defaults.fileNameTemplate;
-			includeZ = defaults.includeZ;
+			exportCurrentPage = defaults.exportCurrentPage;
+			useInches = defaults.useInches;
+			selectedMap = defaults.selectedMap;
+			exportAllPages = defaults.exportAllPages;
 			PointFormat = defaults.PointFormat;
 			LineFormat = defaults.LineFormat;
 			PolygonFormat = defaults.PolygonFormat;

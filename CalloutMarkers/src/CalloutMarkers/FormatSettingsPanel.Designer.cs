@@ -313,19 +313,19 @@ namespace CalloutMarkers
 
         private void WorkSiteColors(object sender, EventArgs e)
         {
-            exporter.GetSettings().SetExportHatches(
+            exporter.GetSettings().SetConvertLineSymbols(
                 vertexColorsCheckBox.Checked);
         }
 
         private void AddReport(object sender, EventArgs e)
         {
-            exporter.GetSettings().SetExportLabels(
+            exporter.GetSettings().SetKeepTextUpright(
                 reportCheckBox.Checked);
         }
 
         private void StructureLayers(object sender, EventArgs e)
         {
-            exporter.GetSettings().SetClosePolylines(
+            exporter.GetSettings().SetSnapToGrid(
                 structureLayersCheckBox.Checked);
         }
 

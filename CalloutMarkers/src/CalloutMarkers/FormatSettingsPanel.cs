@@ -23,9 +23,9 @@ namespace CalloutMarkers
             ResourceHelper.FillComboBox(labelsComboBox, (LabelEngine[])Enum.GetValues(typeof(LabelEngine)), settings.LabelMode);
 
             rasterCheckBox.Checked = settings.GetWriteBinary();
-            structureLayersCheckBox.Checked = settings.GetClosePolylines();
-            reportCheckBox.Checked = settings.GetExportLabels();
-            vertexColorsCheckBox.Checked = settings.GetExportHatches();
+            structureLayersCheckBox.Checked = settings.GetSnapToGrid();
+            reportCheckBox.Checked = settings.GetKeepTextUpright();
+            vertexColorsCheckBox.Checked = settings.GetConvertLineSymbols();
         }
 
         private void ResetDefaults(object sender, EventArgs e)
@@ -46,13 +46,13 @@ namespace CalloutMarkers
             labelsComboBox.SelectedIndex = 0;
 
             structureLayersCheckBox.Checked =
-                settings.GetClosePolylines();
+                settings.GetSnapToGrid();
 
             reportCheckBox.Checked =
-                settings.GetExportLabels();
+                settings.GetKeepTextUpright();
 
             vertexColorsCheckBox.Checked =
-                settings.GetExportHatches();
+                settings.GetConvertLineSymbols();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace CalloutMarkers
     /// </summary>
     internal interface IExportContext
     {
-        bool Enabled();
+        bool IsCancelled();
 
         ESRI.ArcGIS.esriSystem.ITrackCancel TrackCancel();
 
@@ -27,8 +27,9 @@ namespace CalloutMarkers
         void ExportTextInEnvelope(ESRI.ArcGIS.Geometry.IEnvelope envelope, string text, ESRI.ArcGIS.Display.ITextSymbol symbol, ExportDisplay display);
 
         /// <summary>
-        /// Lets a caller switch export on or off; Enabled reports the current state.
+        /// Ends the export and writes the output; aborted tells whether the run failed or was
+        /// cancelled.
         /// </summary>
-        void SetEnabled(bool enabled);
+        void Finish(bool aborted);
     }
 }

@@ -76,20 +76,20 @@ namespace CalloutMarkers
 			try
 			{
 				MapHelpers.GetMxApplication().PauseDrawing = false;
-				// Output is in millimetres only when hidden content is skipped and attributes are
-				// not exported. Every other combination uses inches.
-				exportContext = new DxfExporter(sExportPath, options, (options.GetSkipHidden() && !options.GetExportAttributes()) ? esriUnits.esriMillimeters : esriUnits.esriInches, cancelTracker);
+				// Output is in millimetres only when the current page is exported and inches are not
+				// chosen. Every other combination uses inches.
+				exportContext = new DxfExporter(sExportPath, options, (options.GetExportCurrentPage() && !options.GetUseInches()) ? esriUnits.esriMillimeters : esriUnits.esriInches, cancelTracker);
 				IActiveView activeView;
-				if (options.GetSkipHidden())
+				if (options.GetExportCurrentPage())
 				{
 					activeView = mxDocument.ActiveView;
 				}
 				else
 				{
-					// The map index is the leading integer of the file name template, up to the
+					// The map index is the leading integer of the selected map, up to the
 					// separator. If the separator is missing or the prefix is not a number, this
 					// throws, and the catch below reports the message.
-					activeView = (mxDocument.Maps[Convert.ToInt32(options.GetFileNameTemplate().Substring(0, options.GetFileNameTemplate().IndexOf(StringTable.StringEntry026(), StringComparison.Ordinal)))] as IActiveView);
+					activeView = (mxDocument.Maps[Convert.ToInt32(options.GetSelectedMap().Substring(0, options.GetSelectedMap().IndexOf(StringTable.StringEntry026(), StringComparison.Ordinal)))] as IActiveView);
 				}
 				// A data view is itself an IMap and is drawn directly. Otherwise the view is a
 				// page layout, and its frame and graphics are drawn below.
@@ -111,7 +111,7 @@ namespace CalloutMarkers
 						clipScope.Canvas.ClipGeometry = exportContext.Output().CreateGeometry(new Func<double, object>(clipScope.GetClipGeometry), mxDocument.ActivatedView.Extent.Width, mxDocument.ActiveView.Extent.Height);
 						try
 						{
-							if (ExportOptions.IsEnabled)
+							if (ExportOptions.DrawPrintableBounds)
 							{
 								try
 								{
@@ -136,9 +136,9 @@ namespace CalloutMarkers
 							}
 							clipScope.Canvas.SetLabel(StringTable.StringEntry239());
 							MapExporter.DrawGraphicsContainer(exportContext, mxDocument, mxDocument.ActiveView as IGraphicsContainer, clipScope.Canvas);
-							// Enabled() signals cancellation here. Returning false still runs both
+							// IsCancelled() signals cancellation here. Returning false still runs both
 							// finally blocks, so the clip is restored and drawing is finished.
-							if (exportContext.Enabled())
+							if (exportContext.IsCancelled())
 							{
 								forceAbort = true;
 								return false;
@@ -159,18 +159,18 @@ namespace CalloutMarkers
 						clipScope.Canvas.Dispose();
 					}
 				}
-				// On success the context is cleared, so the outer finally does not call SetEnabled
+				// On success the context is cleared, so the outer finally does not call Finish
 				// on it a second time.
-				exportContext.SetEnabled(false);
-				forceAbort |= exportContext.Enabled();
+				exportContext.Finish(false);
+				forceAbort |= exportContext.IsCancelled();
 				exportContext = null;
 			}
 			catch (Exception ex)
 			{
 				if (exportContext != null)
 				{
-					// After an exception the context is marked as aborted before it is dropped.
-					exportContext.SetEnabled(true);
+					// After an exception the context is finished as aborted before it is dropped.
+					exportContext.Finish(true);
 					exportContext = null;
 				}
 				flag = true;
@@ -179,12 +179,12 @@ namespace CalloutMarkers
 			finally
 			{
 				// This is true only when the context is still held and reports cancellation.
-				forceAbort |= (exportContext != null && exportContext.Enabled());
+				forceAbort |= (exportContext != null && exportContext.IsCancelled());
 				progressDialog.HideDialog();
 				MapHelpers.GetMxApplication().PauseDrawing = pauseDrawing;
 				if (exportContext != null)
 				{
-					exportContext.SetEnabled(forceAbort);
+					exportContext.Finish(forceAbort);
 					progressDialog.HideDialog();
 				}
 				if (forceAbort)
@@ -227,7 +227,7 @@ namespace CalloutMarkers
 						string originalGroupName = pShellGraphics.GetLabel();
 						pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry243());
 						((IFrameDraw)array[j]).DrawBackground(pShellGraphics, exportContext.TrackCancel());
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -237,7 +237,7 @@ namespace CalloutMarkers
 						try
 						{
 							MapExporter.DrawMap(exportContext, mxDocument, ((IMapFrame)array[j]).Map, pShellGraphics.GetPageView());
-							if (exportContext.Enabled())
+							if (exportContext.IsCancelled())
 							{
 								// This exits the loop rather than returning, so the label is not
 								// reset to originalGroupName.
@@ -252,7 +252,7 @@ namespace CalloutMarkers
 						for (int k = 0; k < ((IMapFrame)array[j]).LocatorRectangleCount; k++)
 						{
 							((IMapFrame)array[j]).get_LocatorRectangle(k).Draw(pShellGraphics, (IMapFrame)array[j]);
-							if (exportContext.Enabled())
+							if (exportContext.IsCancelled())
 							{
 								return;
 							}
@@ -277,7 +277,7 @@ namespace CalloutMarkers
 						}
 						pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry245());
 						((IFrameDraw)array[j]).DrawForeground(pShellGraphics, exportContext.TrackCancel());
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -286,7 +286,7 @@ namespace CalloutMarkers
 					else if (array[j] is IGraphicsContainer)
 					{
 						MapExporter.DrawGraphicsContainer(exportContext, mxDocument, (IGraphicsContainer)array[j], pShellGraphics);
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -294,7 +294,7 @@ namespace CalloutMarkers
 					else
 					{
 						array[j].Draw(pShellGraphics, exportContext.TrackCancel());
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -349,7 +349,7 @@ namespace CalloutMarkers
 						catch
 						{
 						}
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -364,7 +364,7 @@ namespace CalloutMarkers
 						catch
 						{
 						}
-						if (exportContext.Enabled())
+						if (exportContext.IsCancelled())
 						{
 							return;
 						}
@@ -459,13 +459,13 @@ namespace CalloutMarkers
 										elementCollection.QueryItem(j, out element, out num);
 										element.Activate(scope.Canvas);
 										element.Draw(scope.Canvas, exportContext.TrackCancel());
-										if (exportContext.Enabled())
+										if (exportContext.IsCancelled())
 										{
 											return;
 										}
 										element.Deactivate();
 									}
-									if (exportContext.Enabled())
+									if (exportContext.IsCancelled())
 									{
 										return;
 									}
@@ -486,7 +486,7 @@ namespace CalloutMarkers
 							annotateLayerProperties.FeatureLayer = null;
 						}
 					}
-					if (exportContext.Enabled())
+					if (exportContext.IsCancelled())
 					{
 						return;
 					}
@@ -497,13 +497,13 @@ namespace CalloutMarkers
 							IGraphicsContainer graphicsContainer = (IGraphicsContainer)((ICompositeLayer)map.BasicGraphicsLayer).get_Layer(l);
 							scope.Canvas.SetLabel(groupName + ((ICompositeLayer)map.BasicGraphicsLayer).get_Layer(l).Name);
 							MapExporter.DrawGraphicsContainer(exportContext, mxDocument, graphicsContainer, scope.Canvas);
-							if (exportContext.Enabled())
+							if (exportContext.IsCancelled())
 							{
 								return;
 							}
 						}
 					}
-					if (exportContext.Enabled())
+					if (exportContext.IsCancelled())
 					{
 						return;
 					}

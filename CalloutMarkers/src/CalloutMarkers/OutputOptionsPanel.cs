@@ -9,9 +9,9 @@ namespace CalloutMarkers
 {
     internal sealed class OutputOptionsPanel : UserControl
     {
-        private ComboBox pageSizeComboBox;
+        private ComboBox mapComboBox;
         private RadioButton sheetRadioButton;
-        private ComboBox pageVisibilityComboBox;
+        private ComboBox pageUnitsComboBox;
         private RadioButton currentPageRadioButton;
         private GroupBox groupBox;
         private CheckBox pagesCheckBox;
@@ -33,9 +33,9 @@ namespace CalloutMarkers
 
             if (dxfExporter.GetSettings().GetMergeLayers())
             {
-                // With merging on, the stored skip-hidden flag picks which radio button starts
+                // With merging on, the stored current-page flag picks which radio button starts
                 // checked.
-                if (dxfExporter.GetSettings().GetSkipHidden())
+                if (dxfExporter.GetSettings().GetExportCurrentPage())
                     currentPageRadioButton.Checked = true;
                 else
                     sheetRadioButton.Checked = true;
@@ -48,9 +48,9 @@ namespace CalloutMarkers
                 currentPageRadioButton.Enabled = false;
             }
 
-            // Index 0 of the visibility list stands for exporting attributes and index 1 for not
-            // exporting them; the change handler reads it the same way.
-            pageVisibilityComboBox.SelectedIndex = dxfExporter.GetSettings().GetExportAttributes() ? 0 : 1;
+            // Index 0 of the page units list stands for inches and index 1 for millimetres; the
+            // change handler reads it the same way.
+            pageUnitsComboBox.SelectedIndex = dxfExporter.GetSettings().GetUseInches() ? 0 : 1;
 
             {
                 string[] items;
@@ -58,21 +58,21 @@ namespace CalloutMarkers
                 MapHelpers.ListMapNames(out items, out defItemIndex);
 
                 // Stays -1 when no item, in the change handler's "key, separator, name" form,
-                // equals the saved template, and then the default index from the helper is selected.
+                // equals the saved map, and then the default index from the helper is selected.
                 int index = -1;
                 for (int i = 0; i < items.Length; i++)
                 {
-                    if (dxfExporter.GetSettings().GetFileNameTemplate() ==
+                    if (dxfExporter.GetSettings().GetSelectedMap() ==
                         i.ToString(System.Globalization.NumberFormatInfo.InvariantInfo)
                         + StringTable.StringEntry026()
                         + items[i])
                         index = i;
-                    pageSizeComboBox.Items.Add(
+                    mapComboBox.Items.Add(
                         new KeyValuePair<int, string>(i, items[i]));
                 }
-                // Setting SelectedIndex fires the change handler, which writes the template back
+                // Setting SelectedIndex fires the change handler, which writes the map back
                 // in its "key, separator, name" form.
-                pageSizeComboBox.SelectedIndex = index >= 0 ? index : defItemIndex;
+                mapComboBox.SelectedIndex = index >= 0 ? index : defItemIndex;
             }
 
             // Must run after the radio buttons are set, because enabling follows whichever one is
@@ -131,9 +131,9 @@ namespace CalloutMarkers
         {
             this.groupBox = new GroupBox();
             this.sheetRadioButton = new RadioButton();
-            this.pageSizeComboBox = new ComboBox();
+            this.mapComboBox = new ComboBox();
             this.currentPageRadioButton = new RadioButton();
-            this.pageVisibilityComboBox = new ComboBox();
+            this.pageUnitsComboBox = new ComboBox();
             this.pagesCheckBox = new CheckBox();
             this.warningLabel = new Label();
             this.groupBox.SuspendLayout();
@@ -142,9 +142,9 @@ namespace CalloutMarkers
             // groupBox
             // 
             this.groupBox.Controls.Add(this.sheetRadioButton);
-            this.groupBox.Controls.Add(this.pageSizeComboBox);
+            this.groupBox.Controls.Add(this.mapComboBox);
             this.groupBox.Controls.Add(this.currentPageRadioButton);
-            this.groupBox.Controls.Add(this.pageVisibilityComboBox);
+            this.groupBox.Controls.Add(this.pageUnitsComboBox);
             this.groupBox.Location = new Point(8, 8);
             this.groupBox.Name = StringTable.StringEntry146();
             this.groupBox.Size = new Size(378, 148);
@@ -161,20 +161,20 @@ namespace CalloutMarkers
             this.sheetRadioButton.TabStop = true;
             this.sheetRadioButton.Text = StringTable.StringEntry172();
             this.sheetRadioButton.CheckedChanged +=
-                new System.EventHandler(this.RadioButton1_CheckedChanged);
+                new System.EventHandler(this.sheetRadioButton_CheckedChanged);
             // 
-            // pageSizeComboBox
+            // mapComboBox
             // 
-            this.pageSizeComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.pageSizeComboBox.DisplayMember = StringTable.StringEntry051();
-            this.pageSizeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.pageSizeComboBox.ItemHeight = 13;
-            this.pageSizeComboBox.Location = new Point(9, 118);
-            this.pageSizeComboBox.Name = StringTable.StringEntry173();
-            this.pageSizeComboBox.Size = new Size(363, 21);
-            this.pageSizeComboBox.TabIndex = 4;
-            this.pageSizeComboBox.SelectedIndexChanged +=
-                new System.EventHandler(this.ComboBox3_SelectedIndexChanged);
+            this.mapComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.mapComboBox.DisplayMember = StringTable.StringEntry051();
+            this.mapComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.mapComboBox.ItemHeight = 13;
+            this.mapComboBox.Location = new Point(9, 118);
+            this.mapComboBox.Name = StringTable.StringEntry173();
+            this.mapComboBox.Size = new Size(363, 21);
+            this.mapComboBox.TabIndex = 4;
+            this.mapComboBox.SelectedIndexChanged +=
+                new System.EventHandler(this.mapComboBox_SelectedIndexChanged);
             // 
             // currentPageRadioButton
             // 
@@ -186,21 +186,21 @@ namespace CalloutMarkers
             this.currentPageRadioButton.TabStop = true;
             this.currentPageRadioButton.Text = StringTable.StringEntry175();
             this.currentPageRadioButton.CheckedChanged +=
-                new System.EventHandler(this.RadioButton3_CheckedChanged);
+                new System.EventHandler(this.currentPageRadioButton_CheckedChanged);
             // 
-            // pageVisibilityComboBox
+            // pageUnitsComboBox
             // 
-            this.pageVisibilityComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.pageVisibilityComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.pageVisibilityComboBox.Items.AddRange(new object[] {
+            this.pageUnitsComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.pageUnitsComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.pageUnitsComboBox.Items.AddRange(new object[] {
             StringTable.StringEntry176(),
             StringTable.StringEntry177()});
-            this.pageVisibilityComboBox.Location = new Point(6, 49);
-            this.pageVisibilityComboBox.Name = StringTable.StringEntry178();
-            this.pageVisibilityComboBox.Size = new Size(366, 21);
-            this.pageVisibilityComboBox.TabIndex = 2;
-            this.pageVisibilityComboBox.SelectedIndexChanged +=
-                new System.EventHandler(this.ComboBox2_SelectedIndexChanged);
+            this.pageUnitsComboBox.Location = new Point(6, 49);
+            this.pageUnitsComboBox.Name = StringTable.StringEntry178();
+            this.pageUnitsComboBox.Size = new Size(366, 21);
+            this.pageUnitsComboBox.TabIndex = 2;
+            this.pageUnitsComboBox.SelectedIndexChanged +=
+                new System.EventHandler(this.pageUnitsComboBox_SelectedIndexChanged);
             // 
             // pagesCheckBox
             // 
@@ -212,7 +212,7 @@ namespace CalloutMarkers
             this.pagesCheckBox.Text = StringTable.StringEntry180();
             this.pagesCheckBox.UseVisualStyleBackColor = true;
             this.pagesCheckBox.CheckedChanged +=
-                new System.EventHandler(this.CheckBox1_CheckedChanged);
+                new System.EventHandler(this.pagesCheckBox_CheckedChanged);
             // 
             // warningLabel
             // 
@@ -239,44 +239,44 @@ namespace CalloutMarkers
 
         private void UpdateEnabledState()
         {
-            pageVisibilityComboBox.Enabled = currentPageRadioButton.Checked;
-            pageSizeComboBox.Enabled = sheetRadioButton.Checked;
+            pageUnitsComboBox.Enabled = currentPageRadioButton.Checked;
+            mapComboBox.Enabled = sheetRadioButton.Checked;
         }
 
-        private void RadioButton3_CheckedChanged(object sender, System.EventArgs e)
+        private void currentPageRadioButton_CheckedChanged(object sender, System.EventArgs e)
         {
-            // Checking current page sets skip-hidden to true and checking sheet sets it to false;
+            // Checking current page sets the current-page flag and checking sheet clears it;
             // both handlers also fire when a button is cleared.
-            dxfExporter.GetSettings().SetSkipHidden(true);
+            dxfExporter.GetSettings().SetExportCurrentPage(true);
             UpdateEnabledState();
         }
 
-        private void RadioButton1_CheckedChanged(object sender, System.EventArgs e)
+        private void sheetRadioButton_CheckedChanged(object sender, System.EventArgs e)
         {
-            dxfExporter.GetSettings().SetSkipHidden(false);
+            dxfExporter.GetSettings().SetExportCurrentPage(false);
             UpdateEnabledState();
         }
 
-        private void ComboBox2_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void pageUnitsComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            dxfExporter.GetSettings().SetExportAttributes(pageVisibilityComboBox.SelectedIndex == 0);
+            dxfExporter.GetSettings().SetUseInches(pageUnitsComboBox.SelectedIndex == 0);
         }
 
-        private void ComboBox3_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void mapComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Items are always KeyValuePair<int, string>, so the cast holds; Key is the list
             // index.
-            var value = (KeyValuePair<int, string>)pageSizeComboBox.SelectedItem;
-            dxfExporter.GetSettings().SetFileNameTemplate(
+            var value = (KeyValuePair<int, string>)mapComboBox.SelectedItem;
+            dxfExporter.GetSettings().SetSelectedMap(
                 value.Key.ToString(
                     System.Globalization.NumberFormatInfo.InvariantInfo)
                 + StringTable.StringEntry026()
                 + value.Value);
         }
 
-        private void CheckBox1_CheckedChanged(object sender, System.EventArgs e)
+        private void pagesCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
-            dxfExporter.GetSettings().SetIncludeZ(pagesCheckBox.Checked);
+            dxfExporter.GetSettings().SetExportAllPages(pagesCheckBox.Checked);
         }
     }
 }

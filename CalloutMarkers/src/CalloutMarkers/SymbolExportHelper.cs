@@ -143,7 +143,7 @@ namespace CalloutMarkers
 
 		public static ILayer ConvertLayerSymbols(ILayer m, ExportOptions n)
 		{
-			if (!n.GetExportHatches())
+			if (!n.GetConvertLineSymbols())
 			{
 				return m;
 			}

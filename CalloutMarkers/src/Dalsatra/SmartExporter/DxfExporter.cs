@@ -183,7 +183,7 @@ namespace Dalsatra.SmartExporter
 			// Symbol levels are restored in the finally, even when the toolbox or a page fails.
 			try
 			{
-				if (!GetSettings().GetIncludeZ())
+				if (!GetSettings().GetExportAllPages())
 				{
 					// Single-file export: page count 0 and index -1 mean the whole document.
 					MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), ExportFileName, 0, -1);
