@@ -5,11 +5,10 @@ using CalloutMarkers;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Display;
 using Dalsatra.SmartExporter.Properties;
-using B = ESRI.ArcGIS.Geoprocessing;
-using C = ESRI.ArcGIS.Geometry;
-using D=ESRI.ArcGIS.Output;
-using E = ESRI.ArcGIS.esriSystem;
-using G = System.IO;
+using ESRI.ArcGIS.esriSystem;
+using ESRI.ArcGIS.Geoprocessing;
+using ESRI.ArcGIS.Output;
+using System.IO;
 
 namespace Dalsatra.SmartExporter
 {
@@ -18,16 +17,16 @@ namespace Dalsatra.SmartExporter
 	/// registration pointing at a class that no longer exists.
 	/// </summary>
 	[Guid("E1A8A3E4-9611-42eb-B987-A3F890F88592")]
-	public class DxfExporter : D.IExport, D.ISettingsInRegistry, IOutputRasterSettings
+	public class DxfExporter : IExport, ISettingsInRegistry, IOutputRasterSettings
 	{
 		private double pixelsPerInch;
-		private E.IStepProgressor stepProgressor;
+		private IStepProgressor stepProgressor;
 		private string exportFileName;
-		private E.ITrackCancel trackCancel;
-		private C.IEnvelope exportFrame;
+		private ITrackCancel trackCancel;
+		private ESRI.ArcGIS.Geometry.IEnvelope pixelBounds;
 		private ExportOptions settings;
-		private int reSampleRatio;
-		private string _FileExtension;
+		private int resampleRatio;
+		private string fileExtension;
 
 		#region Component Category Registration
 
@@ -61,7 +60,7 @@ namespace Dalsatra.SmartExporter
 			set { pixelsPerInch = value; }
 		}
 
-		public E.IStepProgressor StepProgressor
+		public IStepProgressor StepProgressor
 		{
 			private get { return stepProgressor; }
 			set { stepProgressor = value; }
@@ -97,7 +96,7 @@ namespace Dalsatra.SmartExporter
 		}
 
 
-		public E.ITrackCancel TrackCancel
+		public ITrackCancel TrackCancel
 		{
 			private get { return trackCancel; }
 			set { trackCancel = value; }
@@ -109,10 +108,10 @@ namespace Dalsatra.SmartExporter
 
 		public string Name { get { return Resources.ExportFormatNamePrefix + FileExtension.ToUpperInvariant() + Resources.ExportFormatNameSuffix; } }
 
-		public C.IEnvelope PixelBounds
+		public ESRI.ArcGIS.Geometry.IEnvelope PixelBounds
 		{
-			get { return exportFrame; }
-			set { exportFrame = value; }
+			get { return pixelBounds; }
+			set { pixelBounds = value; }
 		}
 
 		internal ExportOptions GetSettings()
@@ -144,14 +143,14 @@ namespace Dalsatra.SmartExporter
 
 		public int ResampleRatio
 		{
-			get { return reSampleRatio; }
-			set { reSampleRatio = value; }
+			get { return resampleRatio; }
+			set { resampleRatio = value; }
 		}
 
 		public string FileExtension
 		{
-			get { return _FileExtension; }
-			private set { _FileExtension = value; }
+			get { return fileExtension; }
+			private set { fileExtension = value; }
 		}
 
 
@@ -161,10 +160,10 @@ namespace Dalsatra.SmartExporter
 		{
 			// Snapshot every map's flag first, so exactly the original state can be put back after
 			// export.
-			bool[] symbleLevelsUsedStatuses = new bool[MapHelpers.GetMxDocument().Maps.Count];
+			bool[] symbolLevelsUsed = new bool[MapHelpers.GetMxDocument().Maps.Count];
 			for (int mapIdx = 0; mapIdx < MapHelpers.GetMxDocument().Maps.Count; mapIdx++)
 			{
-				symbleLevelsUsedStatuses[mapIdx] = MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels;
+				symbolLevelsUsed[mapIdx] = MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels;
 				if (MapHelpers.GetMxDocument().Maps[mapIdx].UseSymbolLevels)
 				{
 					// Only maps that use symbol levels are changed and redrawn.
@@ -190,15 +189,15 @@ namespace Dalsatra.SmartExporter
 				}
 				else
 				{
-					B.IGeoProcessor2 gp = new B.GeoProcessorClass();
+					IGeoProcessor2 gp = new GeoProcessorClass();
 					try
 					{
-						gp.AddToolbox(G.Path.Combine(ProductInfo.AssemblyDirectory, Resources.ToolboxFolder, Resources.PrintingGeoProcessingTools));
+						gp.AddToolbox(Path.Combine(ProductInfo.AssemblyDirectory, Resources.ToolboxFolder, Resources.PrintingGeoProcessingTools));
 					}
 					catch
 					{
 						MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorGeoProcessingToolboxNotLoaded, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-						throw new G.IOException(Resources.ErrorExporting);
+						throw new IOException(Resources.ErrorExporting);
 					}
 
 					// Pages are 1-based for the tool and 0-based (i) for ExportDocument.
@@ -208,18 +207,18 @@ namespace Dalsatra.SmartExporter
 						var page = i + 1;
 						try
 						{
-							var parameters = new E.VarArrayClass();
+							var parameters = new VarArrayClass();
 							parameters.Add((long)page);
 							gp.Execute(Resources.PrintAndExportPdfToolName, parameters, null);
 						}
 						catch
 						{
 							MessageBox.Show(MapHelpers.GetMainWindow(), Resources.ErrorPrintAndExport, Resources.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-							throw new G.IOException(Resources.ErrorExporting);
+							throw new IOException(Resources.ErrorExporting);
 						}
 						// Example: "plan.dxf" on page 2 becomes "plan" + separator + "2" + ".dxf".
 						// Invariant digits keep file names the same under any culture.
-						var fileName = G.Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + G.Path.GetExtension(ExportFileName));
+						var fileName = Path.ChangeExtension(ExportFileName, Resources.PageNumberSeparator + page.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + Path.GetExtension(ExportFileName));
 						// A false result skips the remaining pages, but symbol levels are still
 						// restored below.
 						if (!MapExporter.ExportDocument(MapHelpers.GetMxDocument(), GetSettings(), fileName, pageCount, i))
@@ -235,9 +234,9 @@ namespace Dalsatra.SmartExporter
 				for (int i = 0; i < MapHelpers.GetMxDocument().Maps.Count; i++)
 				{
 					// Only maps whose flag differs from the snapshot are written and refreshed.
-					if (MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels != symbleLevelsUsedStatuses[i])
+					if (MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels != symbolLevelsUsed[i])
 					{
-						MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels = symbleLevelsUsedStatuses[i];
+						MapHelpers.GetMxDocument().Maps[i].UseSymbolLevels = symbolLevelsUsed[i];
 						((IActiveView)MapHelpers.GetMxDocument().Maps[i]).Refresh();
 					}
 				}
