@@ -25,17 +25,17 @@ namespace CalloutMarkers
 		/// Finds the first child window of one class and deletes its last tab when it has more than
 		/// one. All errors are swallowed.
 		/// </summary>
-		public static void TryCloseWindow(int hwnd)
+		public static void TryDeleteLastTab(int hwnd)
 		{
 			try
 			{
-				int num = FindWindowEx(hwnd, 0, StringTable.StringEntry072(), null);
-				if (num != 0)
+				int tabControl = FindWindowEx(hwnd, 0, StringTable.StringEntry072(), null);
+				if (tabControl != 0)
 				{
-					int num2 = SendMessage(num, 4868u, 0, 0);
-					if (num2 > 1)
+					int tabCount = SendMessage(tabControl, TabGetItemCount, 0, 0);
+					if (tabCount > 1)
 					{
-						SendMessage(num, 4872u, num2 - 1, 0);
+						SendMessage(tabControl, TabDeleteItem, tabCount - 1, 0);
 					}
 				}
 			}

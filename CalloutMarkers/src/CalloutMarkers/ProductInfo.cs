@@ -58,10 +58,10 @@ namespace CalloutMarkers
 					fileStream.Read(array, 0, 2048);
 					// Offset 60 of a PE file holds the PE header offset. Header offset + 8 is the
 					// link timestamp in seconds since 1970.
-					int num = BitConverter.ToInt32(array, 60);
-					int num2 = BitConverter.ToInt32(array, num + 8);
+					int peHeaderOffset = BitConverter.ToInt32(array, 60);
+					int linkTime = BitConverter.ToInt32(array, peHeaderOffset + 8);
 					var dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
-					dateTime = dateTime.AddSeconds(num2);
+					dateTime = dateTime.AddSeconds(linkTime);
 					// A fixed 8-hour shift is applied whatever the local time zone.
 					return dateTime.AddHours(-8.0);
 				}

@@ -20,9 +20,9 @@ namespace CalloutMarkers
 		{
 			try
 			{
-				int num = keyPath.LastIndexOf('\\');
-				string name = keyPath.Substring(num + 1);
-				keyPath = keyPath.Substring(0, num);
+				int separator = keyPath.LastIndexOf('\\');
+				string name = keyPath.Substring(separator + 1);
+				keyPath = keyPath.Substring(0, separator);
 				RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyPath);
 				if (registryKey == null)
 				{
@@ -54,9 +54,9 @@ namespace CalloutMarkers
 		/// </summary>
 		public static void WriteRegistryValue(string keyPath, string value)
 		{
-			int num = keyPath.LastIndexOf('\\');
-			string name = keyPath.Substring(num + 1);
-			keyPath = keyPath.Substring(0, num);
+			int separator = keyPath.LastIndexOf('\\');
+			string name = keyPath.Substring(separator + 1);
+			keyPath = keyPath.Substring(0, separator);
 			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyPath, writable: true);
 			if (registryKey == null && (registryKey = Registry.CurrentUser.CreateSubKey(keyPath)) == null)
 			{
