@@ -17,7 +17,7 @@ namespace CalloutMarkers
 		public static bool ExportDocument(IMxDocument mxDocument, ExportOptions options, string sExportPath, int nParts = 0, int nPart = -1)
 		{
 			bool forceAbort = false;
-			bool flag = false;
+			bool failed = false;
 			// Reminders and the map-units check run only when nPart is below 1. That covers a
 			// single export (nPart -1) and the first part of a multi-part run (nPart 0), so later
 			// parts don't show the same dialogs again.
@@ -119,15 +119,15 @@ namespace CalloutMarkers
 									// This is a 0.1 mm solid outline with a hollow fill around the
 									// printable bounds. Any failure skips the outline and leaves
 									// the rest of the export unaffected.
-									ILineSymbol symbol = new SimpleLineSymbolClass();
-									((ISimpleLineSymbol)symbol).Style = esriSimpleLineStyle.esriSLSSolid;
-									((ISimpleLineSymbol)symbol).Width = MapHelpers.UnitConverter.ConvertUnits(0.1, esriUnits.esriMillimeters, ((IPageLayout)mxDocument.ActiveView).Page.Units);
-									symbol.Color = MapHelpers.MakeRgbColor(0, 0, 0);
-									IFillSymbol symbol2 = new SimpleFillSymbolClass();
-									symbol2.Color = MapHelpers.MakeRgbColor(0, 0, 0);
-									((ISimpleFillSymbol)symbol2).Style = esriSimpleFillStyle.esriSFSNull;
-									symbol2.Outline = symbol;
-									clipScope.Canvas.SetSymbol((ISymbol)symbol2);
+									ILineSymbol outline = new SimpleLineSymbolClass();
+									((ISimpleLineSymbol)outline).Style = esriSimpleLineStyle.esriSLSSolid;
+									((ISimpleLineSymbol)outline).Width = MapHelpers.UnitConverter.ConvertUnits(0.1, esriUnits.esriMillimeters, ((IPageLayout)mxDocument.ActiveView).Page.Units);
+									outline.Color = MapHelpers.MakeRgbColor(0, 0, 0);
+									IFillSymbol fillSymbol = new SimpleFillSymbolClass();
+									fillSymbol.Color = MapHelpers.MakeRgbColor(0, 0, 0);
+									((ISimpleFillSymbol)fillSymbol).Style = esriSimpleFillStyle.esriSFSNull;
+									fillSymbol.Outline = outline;
+									clipScope.Canvas.SetSymbol((ISymbol)fillSymbol);
 									clipScope.Canvas.DrawRectangle(((IPageLayout)mxDocument.ActiveView).Page.PrintableBounds);
 								}
 								catch
@@ -173,7 +173,7 @@ namespace CalloutMarkers
 					exportContext.Finish(true);
 					exportContext = null;
 				}
-				flag = true;
+				failed = true;
 				MessageBox.Show(MapHelpers.GetMainWindow(), ex.Message, StringTable.StringEntry240(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
@@ -193,7 +193,7 @@ namespace CalloutMarkers
 				}
 			}
 			// Success means neither a cancellation nor an exception occurred.
-			return !forceAbort && !flag;
+			return !forceAbort && !failed;
 		}
 
 		/// <summary>
@@ -201,42 +201,42 @@ namespace CalloutMarkers
 		/// in layers: background, the frame's map, locator rectangles, grids, then foreground. A
 		/// cancellation stops drawing at once.
 		/// </summary>
-		public static void DrawGraphicsContainer(IExportContext exportContext, IMxDocument mxDocument, IGraphicsContainer pGraphicsContainer, ExportDisplay pShellGraphics)
+		public static void DrawGraphicsContainer(IExportContext exportContext, IMxDocument mxDocument, IGraphicsContainer container, ExportDisplay display)
 		{
 			// The elements are counted first and then collected into an array, so they can be
 			// drawn in reverse of the enumeration order.
-			int num = 0;
-			pGraphicsContainer.Reset();
-			while (pGraphicsContainer.Next() != null)
+			int count = 0;
+			container.Reset();
+			while (container.Next() != null)
 			{
-				num++;
+				count++;
 			}
-			IElement[] array = new IElement[num];
-			pGraphicsContainer.Reset();
-			for (int i = 0; i < num; i++)
+			IElement[] elements = new IElement[count];
+			container.Reset();
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = pGraphicsContainer.Next();
+				elements[i] = container.Next();
 			}
-			for (int j = num - 1; j >= 0; j--)
+			for (int j = count - 1; j >= 0; j--)
 			{
 				// Elements without geometry are skipped.
-				if (array[j].Geometry != null)
+				if (elements[j].Geometry != null)
 				{
-					if (array[j] is IMapFrame)
+					if (elements[j] is IMapFrame)
 					{
-						string originalGroupName = pShellGraphics.GetLabel();
-						pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry243());
-						((IFrameDraw)array[j]).DrawBackground(pShellGraphics, exportContext.TrackCancel());
+						string originalGroupName = display.GetLabel();
+						display.SetLabel(((IMapFrame)elements[j]).Map.Name + StringTable.StringEntry243());
+						((IFrameDraw)elements[j]).DrawBackground(display, exportContext.TrackCancel());
 						if (exportContext.IsCancelled())
 						{
 							return;
 						}
 						// DrawMap starts drawing on its own display, so drawing on this display is
 						// finished first and restarted in the finally.
-						pShellGraphics.FinishDrawing();
+						display.FinishDrawing();
 						try
 						{
-							MapExporter.DrawMap(exportContext, mxDocument, ((IMapFrame)array[j]).Map, pShellGraphics.GetPageView());
+							MapExporter.DrawMap(exportContext, mxDocument, ((IMapFrame)elements[j]).Map, display.GetPageView());
 							if (exportContext.IsCancelled())
 							{
 								// This exits the loop rather than returning, so the label is not
@@ -246,46 +246,46 @@ namespace CalloutMarkers
 						}
 						finally
 						{
-							pShellGraphics.StartDrawing(0, -1);
+							display.StartDrawing(0, -1);
 						}
-						pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry244());
-						for (int k = 0; k < ((IMapFrame)array[j]).LocatorRectangleCount; k++)
+						display.SetLabel(((IMapFrame)elements[j]).Map.Name + StringTable.StringEntry244());
+						for (int k = 0; k < ((IMapFrame)elements[j]).LocatorRectangleCount; k++)
 						{
-							((IMapFrame)array[j]).get_LocatorRectangle(k).Draw(pShellGraphics, (IMapFrame)array[j]);
+							((IMapFrame)elements[j]).get_LocatorRectangle(k).Draw(display, (IMapFrame)elements[j]);
 							if (exportContext.IsCancelled())
 							{
 								return;
 							}
 						}
-						for (int l = 0; l < ((IMapGrids)array[j]).MapGridCount; l++)
+						for (int l = 0; l < ((IMapGrids)elements[j]).MapGridCount; l++)
 						{
-							if (((IMapGrids)array[j]).get_MapGrid(l).Visible)
+							if (((IMapGrids)elements[j]).get_MapGrid(l).Visible)
 							{
 								// A grid context is attached only while this grid draws and is
 								// detached in the finally, even if Draw throws.
-								pShellGraphics.SetTracker(new MapGridContext((IMapFrame)array[j], ((IMapGrids)array[j]).get_MapGrid(l)));
+								display.SetTracker(new MapGridContext((IMapFrame)elements[j], ((IMapGrids)elements[j]).get_MapGrid(l)));
 								try
 								{
-									pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry029() + ((IMapGrids)array[j]).get_MapGrid(l).Name);
-									((IMapGrids)array[j]).get_MapGrid(l).Draw(pShellGraphics, (IMapFrame)array[j]);
+									display.SetLabel(((IMapFrame)elements[j]).Map.Name + StringTable.StringEntry029() + ((IMapGrids)elements[j]).get_MapGrid(l).Name);
+									((IMapGrids)elements[j]).get_MapGrid(l).Draw(display, (IMapFrame)elements[j]);
 								}
 								finally
 								{
-									pShellGraphics.SetTracker(null);
+									display.SetTracker(null);
 								}
 							}
 						}
-						pShellGraphics.SetLabel(((IMapFrame)array[j]).Map.Name + StringTable.StringEntry245());
-						((IFrameDraw)array[j]).DrawForeground(pShellGraphics, exportContext.TrackCancel());
+						display.SetLabel(((IMapFrame)elements[j]).Map.Name + StringTable.StringEntry245());
+						((IFrameDraw)elements[j]).DrawForeground(display, exportContext.TrackCancel());
 						if (exportContext.IsCancelled())
 						{
 							return;
 						}
-						pShellGraphics.SetLabel(originalGroupName);
+						display.SetLabel(originalGroupName);
 					}
-					else if (array[j] is IGraphicsContainer)
+					else if (elements[j] is IGraphicsContainer)
 					{
-						MapExporter.DrawGraphicsContainer(exportContext, mxDocument, (IGraphicsContainer)array[j], pShellGraphics);
+						MapExporter.DrawGraphicsContainer(exportContext, mxDocument, (IGraphicsContainer)elements[j], display);
 						if (exportContext.IsCancelled())
 						{
 							return;
@@ -293,7 +293,7 @@ namespace CalloutMarkers
 					}
 					else
 					{
-						array[j].Draw(pShellGraphics, exportContext.TrackCancel());
+						elements[j].Draw(display, exportContext.TrackCancel());
 						if (exportContext.IsCancelled())
 						{
 							return;
@@ -308,10 +308,10 @@ namespace CalloutMarkers
 		/// then basic graphics layers, then the map's own graphics. Any cancellation returns early,
 		/// but the clip is always restored, the notice embedded and drawing finished.
 		/// </summary>
-		public static void DrawMap(IExportContext exportContext, IMxDocument mxDocument, IMap map, IActiveView pPageLayout)
+		public static void DrawMap(IExportContext exportContext, IMxDocument mxDocument, IMap map, IActiveView pageView)
 		{
 			ExtentScope scope = new ExtentScope();
-			scope.Canvas = new ExportDisplay(exportContext, (IActiveView)map, pPageLayout);
+			scope.Canvas = new ExportDisplay(exportContext, (IActiveView)map, pageView);
 			scope.Canvas.StartDrawing(0, -1);
 			try
 			{
@@ -332,19 +332,19 @@ namespace CalloutMarkers
 						}
 					}
 					scope.Canvas.SetLabel(map.Name);
-					List<ILayer> list = MapHelpers.GetVisibleLayers(map, scope.Canvas);
+					List<ILayer> layers = MapHelpers.GetVisibleLayers(map, scope.Canvas);
 					// When layers are merged, each name is prefixed with the map name. Otherwise
 					// the prefix is empty.
 					string groupName = exportContext.GetSettings().GetMergeLayers() ? (map.Name + StringTable.StringEntry246()) : StringTable.StringEntry009();
 					// Geography is drawn for every layer before any annotation, so annotation lies
 					// over all features. Errors from a single layer are swallowed so the remaining
 					// layers still export.
-					foreach (ILayer current in list)
+					foreach (ILayer layer in layers)
 					{
-						scope.Canvas.SetLabel(groupName + current.Name);
+						scope.Canvas.SetLabel(groupName + layer.Name);
 						try
 						{
-							SymbolExportHelper.ConvertLayerSymbols(current, exportContext.GetSettings()).Draw(esriDrawPhase.esriDPGeography, scope.Canvas, exportContext.TrackCancel());
+							SymbolExportHelper.ConvertLayerSymbols(layer, exportContext.GetSettings()).Draw(esriDrawPhase.esriDPGeography, scope.Canvas, exportContext.TrackCancel());
 						}
 						catch
 						{
@@ -354,12 +354,12 @@ namespace CalloutMarkers
 							return;
 						}
 					}
-					foreach (ILayer current2 in list)
+					foreach (ILayer layer in layers)
 					{
-						scope.Canvas.SetLabel(groupName + current2.Name);
+						scope.Canvas.SetLabel(groupName + layer.Name);
 						try
 						{
-							current2.Draw(esriDrawPhase.esriDPAnnotation, scope.Canvas, exportContext.TrackCancel());
+							layer.Draw(esriDrawPhase.esriDPAnnotation, scope.Canvas, exportContext.TrackCancel());
 						}
 						catch
 						{
@@ -375,13 +375,13 @@ namespace CalloutMarkers
 					};
 					try
 					{
-						foreach (ILayer current3 in list)
+						foreach (ILayer layer in layers)
 						{
 							// Only visible feature layers with labelling turned on contribute
 							// label classes.
-							if (current3.Visible && current3 is IGeoFeatureLayer && ((IGeoFeatureLayer)current3).DisplayAnnotation)
+							if (layer.Visible && layer is IGeoFeatureLayer && ((IGeoFeatureLayer)layer).DisplayAnnotation)
 							{
-								IGeoFeatureLayer geoFeatureLayer = (IGeoFeatureLayer)current3;
+								IGeoFeatureLayer geoFeatureLayer = (IGeoFeatureLayer)layer;
 								for (int n = 0; n < geoFeatureLayer.AnnotationProperties.Count; n++)
 								{
 									IAnnotateLayerProperties lp;
@@ -432,7 +432,7 @@ namespace CalloutMarkers
 							}
 							else
 							{
-								bool suppressEvents2 = ((IActiveView)map).ScreenDisplay.DisplayTransformation.SuppressEvents;
+								bool suppressEvents = ((IActiveView)map).ScreenDisplay.DisplayTransformation.SuppressEvents;
 								((IActiveView)map).ScreenDisplay.DisplayTransformation.SuppressEvents = true;
 								try
 								{
@@ -440,7 +440,7 @@ namespace CalloutMarkers
 								}
 								finally
 								{
-									((IActiveView)map).ScreenDisplay.DisplayTransformation.SuppressEvents = suppressEvents2;
+									((IActiveView)map).ScreenDisplay.DisplayTransformation.SuppressEvents = suppressEvents;
 								}
 								for (int i = 0; i < annotateMapProperties.AnnotateLayerPropertiesCollection.Count; i++)
 								{
