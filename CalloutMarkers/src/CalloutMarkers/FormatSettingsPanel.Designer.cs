@@ -82,7 +82,7 @@ namespace CalloutMarkers
             this.vertexColorsCheckBox.TabIndex = 10;
             this.vertexColorsCheckBox.Text = "Использовать разные цвета для вершин контуров работ";
             this.vertexColorsCheckBox.CheckedChanged += 
-                new EventHandler(this.WorkSiteColors);
+                new EventHandler(this.vertexColorsCheckBox_CheckedChanged);
             // 
             // label6
             // 
@@ -103,7 +103,7 @@ namespace CalloutMarkers
             this.pointFormatComboBox.Size = new Size(256, 21);
             this.pointFormatComboBox.TabIndex = 3;
             this.pointFormatComboBox.SelectedIndexChanged += 
-                new EventHandler(this.PointType);
+                new EventHandler(this.pointFormatComboBox_SelectedIndexChanged);
             // 
             // label7
             // 
@@ -124,7 +124,7 @@ namespace CalloutMarkers
             this.lineFormatComboBox.Size = new Size(256, 21);
             this.lineFormatComboBox.TabIndex = 4;
             this.lineFormatComboBox.SelectedIndexChanged += 
-                new EventHandler(this.LineType);
+                new EventHandler(this.lineFormatComboBox_SelectedIndexChanged);
             // 
             // label8
             // 
@@ -145,7 +145,7 @@ namespace CalloutMarkers
             this.polygonFormatComboBox.Size = new Size(256, 21);
             this.polygonFormatComboBox.TabIndex = 5;
             this.polygonFormatComboBox.SelectedIndexChanged += 
-                new EventHandler(this.PolygonType);
+                new EventHandler(this.polygonFormatComboBox_SelectedIndexChanged);
             // 
             // label9
             // 
@@ -166,7 +166,7 @@ namespace CalloutMarkers
             this.labelsComboBox.Size = new Size(256, 21);
             this.labelsComboBox.TabIndex = 7;
             this.labelsComboBox.SelectedIndexChanged += 
-                new EventHandler(this.LabelType);
+                new EventHandler(this.labelsComboBox_SelectedIndexChanged);
             // 
             // checkBox2
             // 
@@ -178,7 +178,7 @@ namespace CalloutMarkers
             this.reportCheckBox.TabIndex = 9;
             this.reportCheckBox.Text = "Добавлять отчет в файл";
             this.reportCheckBox.CheckedChanged += 
-                new EventHandler(this.AddReport);
+                new EventHandler(this.reportCheckBox_CheckedChanged);
             // 
             // checkBox5
             // 
@@ -190,7 +190,7 @@ namespace CalloutMarkers
             this.structureLayersCheckBox.TabIndex = 8;
             this.structureLayersCheckBox.Text = "Использовать разные слои для структур";
             this.structureLayersCheckBox.CheckedChanged += 
-                new EventHandler(this.StructureLayers);
+                new EventHandler(this.structureLayersCheckBox_CheckedChanged);
             // 
             // groupBox1
             // 
@@ -227,7 +227,7 @@ namespace CalloutMarkers
             this.versionComboBox.Size = new Size(256, 21);
             this.versionComboBox.TabIndex = 1;
             this.versionComboBox.SelectedIndexChanged += 
-                new EventHandler(this.DxfVersion);
+                new EventHandler(this.versionComboBox_SelectedIndexChanged);
             // 
             // checkBox1
             // 
@@ -239,7 +239,7 @@ namespace CalloutMarkers
             this.rasterCheckBox.Text = "Растровые слои";
             this.rasterCheckBox.UseVisualStyleBackColor = true;
             this.rasterCheckBox.CheckedChanged += 
-                new EventHandler(this.InsertRaster);
+                new EventHandler(this.rasterCheckBox_CheckedChanged);
             // 
             // button1
             // 
@@ -266,7 +266,7 @@ namespace CalloutMarkers
 
         }
 
-        private void DxfVersion(object sender, EventArgs e)
+        private void versionComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (versionComboBox.SelectedItem != null)
             {
@@ -275,7 +275,7 @@ namespace CalloutMarkers
             }
         }
 
-        private void PointType(object sender, EventArgs e)
+        private void pointFormatComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (pointFormatComboBox.SelectedItem != null)
             {
@@ -284,7 +284,7 @@ namespace CalloutMarkers
             }
         }
 
-        private void LineType(object sender, EventArgs e)
+        private void lineFormatComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lineFormatComboBox.SelectedItem != null)
             {
@@ -293,7 +293,7 @@ namespace CalloutMarkers
             }
         }
 
-        private void PolygonType(object sender, EventArgs e)
+        private void polygonFormatComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (polygonFormatComboBox.SelectedItem != null)
             {
@@ -302,7 +302,7 @@ namespace CalloutMarkers
             }
         }
 
-        private void LabelType(object sender, EventArgs e)
+        private void labelsComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (labelsComboBox.SelectedItem != null)
             {
@@ -311,25 +311,25 @@ namespace CalloutMarkers
             }
         }
 
-        private void WorkSiteColors(object sender, EventArgs e)
+        private void vertexColorsCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             exporter.GetSettings().SetConvertLineSymbols(
                 vertexColorsCheckBox.Checked);
         }
 
-        private void AddReport(object sender, EventArgs e)
+        private void reportCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             exporter.GetSettings().SetKeepTextUpright(
                 reportCheckBox.Checked);
         }
 
-        private void StructureLayers(object sender, EventArgs e)
+        private void structureLayersCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             exporter.GetSettings().SetSnapToGrid(
                 structureLayersCheckBox.Checked);
         }
 
-        private void InsertRaster(object sender, EventArgs e)
+        private void rasterCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             exporter.GetSettings().SetWriteBinary(
                 rasterCheckBox.Checked);
