@@ -31,10 +31,9 @@ namespace CalloutMarkers
 		public static string SplitPascalCase(string input)
 		{
 			string text = "";
-			string text2 = input;
-			for (int i = 0; i < text2.Length; i++)
+			for (int i = 0; i < input.Length; i++)
 			{
-				char c = text2[i];
+				char c = input[i];
 				if (c == '_')
 				{
 					text += " ";
@@ -130,21 +129,21 @@ namespace CalloutMarkers
 		/// </summary>
 		public static void FillComboBox<T>(ComboBox comboBox, IEnumerable<T> items, T selected)
 		{
-			int num = 0;
+			int selectedIndex = 0;
 			comboBox.Items.Clear();
 			foreach (T item in items)
 			{
 				comboBox.Items.Add(new KeyValuePair<string, T>(SplitPascalCase(item.ToString()), item));
 				if (item.Equals(selected))
 				{
-					num = comboBox.Items.Count - 1;
+					selectedIndex = comboBox.Items.Count - 1;
 				}
 			}
 			// These names refer to the KeyValuePair properties, so the list shows the split name
 			// and the value is the original item.
 			comboBox.DisplayMember = "Key";
 			comboBox.ValueMember = "Value";
-			comboBox.SelectedIndex = num;
+			comboBox.SelectedIndex = selectedIndex;
 		}
 	}
 }
