@@ -11,7 +11,7 @@ namespace CalloutMarkers
         private readonly IMapFrame mapFrame;
         private readonly IMap map;
         private readonly IMapGrid grid;
-        private IPoint bookmark;
+        private IPoint point;
 
         public MapGridContext(IMapFrame frame, IMapGrid grid)
         {
@@ -38,12 +38,12 @@ namespace CalloutMarkers
 
         public IPoint GetPoint()
         {
-            return bookmark;
+            return point;
         }
 
         public void SetPoint(IPoint point)
         {
-            bookmark = point;
+            this.point = point;
         }
     }
 }
