@@ -119,7 +119,7 @@ namespace CalloutMarkers
       ++this._progressCount;
       if (this._progressCount % 10 != 0 || !(this._nextProgressUpdate < DateTime.UtcNow))
         return;
-      this.TrackCancel().Progressor.Message = Strings.StringTable.StringEntry070() + (object) this._progressCount + Strings.StringTable.StringEntry249() + message;
+      this.TrackCancel().Progressor.Message = Strings.StringTable.StringEntry070() + this._progressCount + Strings.StringTable.StringEntry249() + message;
       this._nextProgressUpdate = DateTime.UtcNow.AddSeconds(1.0);
     }
 
@@ -164,7 +164,7 @@ namespace CalloutMarkers
     {
       // IColor.RGB packs red in the low byte, green in the next and blue in the third. Example:
       // 0x0000FF gives red 255, green 0, blue 0.
-      return new AciColor((byte) ((int) color.RGB & (int) byte.MaxValue), (byte) ((int) color.RGB >> 8 & (int) byte.MaxValue), (byte) ((int) color.RGB >> 16));
+      return new AciColor((byte) (color.RGB & byte.MaxValue), (byte) (color.RGB >> 8 & byte.MaxValue), (byte) (color.RGB >> 16));
     }
 
     public void ExportPictureElement(ESRI.ArcGIS.Carto.IPictureElement5 element, ExportDisplay display)
@@ -250,17 +250,17 @@ namespace CalloutMarkers
     private static IMapGrid GetActiveGrid(ExportDisplay display)
     {
       if (!display.GetContext().GetSettings().GetSnapToGrid())
-        return (IMapGrid) null;
+        return null;
       IMapGrid imapGrid = display.GetTracker()?.GetMapGrid();
       if (imapGrid == null)
-        return (IMapGrid) null;
+        return null;
       if (!(imapGrid is IProjectedGrid projectedGrid))
-        return (IMapGrid) null;
+        return null;
       if (projectedGrid.SpatialReference != null && !((ESRI.ArcGIS.esriSystem.IClone) projectedGrid.SpatialReference).IsEqual((ESRI.ArcGIS.esriSystem.IClone) display.GetTracker().GetMap().SpatialReference))
-        imapGrid = (IMapGrid) null;
+        imapGrid = null;
       if (imapGrid == null)
-        return (IMapGrid) null;
-      return display.GetTracker().GetMap() != display.GetPageView() || !(imapGrid is ESRI.ArcGIS.Carto.Graticule) && !(imapGrid is ESRI.ArcGIS.Carto.MeasuredGrid) ? (IMapGrid) null : imapGrid;
+        return null;
+      return display.GetTracker().GetMap() != display.GetPageView() || !(imapGrid is ESRI.ArcGIS.Carto.Graticule) && !(imapGrid is ESRI.ArcGIS.Carto.MeasuredGrid) ? null : imapGrid;
     }
 
     /// <summary>
@@ -309,7 +309,7 @@ namespace CalloutMarkers
       if (hasNonLinear)
       {
         MapHelpers.DensifyCurve(curve);
-        grid = (IMapGrid) null;
+        grid = null;
       }
       foreach (ILineSymbol lineSymbol in lineSymbols)
       {
@@ -377,7 +377,7 @@ namespace CalloutMarkers
           lwPolyline.IsClosed = isClosed;
           lwPolyline.Color = this.ToAciColor(lineSymbol.Color);
           lwPolyline.Layer = this.GetLayer(display);
-          this._doc.AddEntity((EntityObject) lwPolyline);
+          this._doc.AddEntity(lwPolyline);
         }
       }
     }
@@ -387,11 +387,11 @@ namespace CalloutMarkers
       this.ReportProgress(display.GetLabel());
       // One offset, taken at GetTracker().GetPoint(), shifts every ring vertex alike. A null marker skips
       // the tick-mark symbol check.
-      Vector2 offset = display.GetTracker()?.GetPoint() != null ? this.GetTickMarkOffset(display, display.GetTracker().GetPoint(), (IMarkerSymbol) null) : Vector2.Zero;
+      Vector2 offset = display.GetTracker()?.GetPoint() != null ? this.GetTickMarkOffset(display, display.GetTracker().GetPoint(), null) : Vector2.Zero;
       bool hasNonLinear = false;
       ((ISegmentCollection) polygon).HasNonLinearSegments(ref hasNonLinear);
       if (hasNonLinear)
-        MapHelpers.DensifyCurve((IPolycurve) polygon);
+        MapHelpers.DensifyCurve(polygon);
       List<HatchBoundaryPath> boundaryPaths = new List<HatchBoundaryPath>();
       for (int ringIndex = 0; ringIndex < ((IGeometryCollection) polygon).GeometryCount; ++ringIndex)
       {
@@ -406,16 +406,16 @@ namespace CalloutMarkers
           lwPolyline.Vertexes.Add(new LwPolylineVertex(vector2.X, vector2.Y, 0.0));
         }
         lwPolyline.IsClosed = true;
-        boundaryPaths.Add(new HatchBoundaryPath((IList<EntityObject>) new EntityObject[1]
+        boundaryPaths.Add(new HatchBoundaryPath(new EntityObject[1]
         {
-          (EntityObject) lwPolyline
+          lwPolyline
         }));
       }
       // All rings of the polygon go into one solid hatch.
-      Hatch hatch = new Hatch(HatchPattern.Solid, (IList<HatchBoundaryPath>) boundaryPaths, false);
+      Hatch hatch = new Hatch(HatchPattern.Solid, boundaryPaths, false);
       hatch.Color = this.ToAciColor(symbol.Color);
       hatch.Layer = this.GetLayer(display);
-      this._doc.AddEntity((EntityObject) hatch);
+      this._doc.AddEntity(hatch);
     }
 
     public void ExportPoint(IPoint point, IMarkerSymbol symbol, ExportDisplay display)
@@ -427,14 +427,14 @@ namespace CalloutMarkers
       switch (this.GetSettings().PointFormat)
       {
         case Dalsatra.SmartExporter.Settings.PointOutputFormat.ExportAsPoint:
-          entityObject = (EntityObject) new netDxf.Entities.Point(this.ConvertCoordinatesOffset(point.X, point.Y, display, offset));
+          entityObject = new netDxf.Entities.Point(this.ConvertCoordinatesOffset(point.X, point.Y, display, offset));
           break;
         case Dalsatra.SmartExporter.Settings.PointOutputFormat.ExportAsEmptyCircle:
           // The circle radius is scaled straight into output units. The filled shapes below place
           // corners in input coordinates and convert each one, so the display transformation
           // shapes them.
           double circleRadius = symbol.Size * display.GetPageUnitScale() / 2.0;
-          entityObject = (EntityObject) new netDxf.Entities.Circle(this.ConvertCoordinatesOffset(point.X, point.Y, display, offset), circleRadius);
+          entityObject = new netDxf.Entities.Circle(this.ConvertCoordinatesOffset(point.X, point.Y, display, offset), circleRadius);
           break;
         case Dalsatra.SmartExporter.Settings.PointOutputFormat.ExportAsFilledSquare:
           double squareRadius = symbol.Size * display.GetDisplayUnitScale() / 2.0;
@@ -449,7 +449,7 @@ namespace CalloutMarkers
           Vector2 squareCorner3 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle3), point.Y + squareRadius * Math.Sin(squareAngle3), display, offset);
           double squareAngle4 = (225.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
           Vector2 squareCorner4 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle4), point.Y + squareRadius * Math.Sin(squareAngle4), display, offset);
-          entityObject = (EntityObject) new Solid(squareCorner1, squareCorner2, squareCorner3, squareCorner4);
+          entityObject = new Solid(squareCorner1, squareCorner2, squareCorner3, squareCorner4);
           break;
         // ConvertToPolygonsIfPossible is written as a diamond.
         case Dalsatra.SmartExporter.Settings.PointOutputFormat.ConvertToPolygonsIfPossible:
@@ -466,7 +466,7 @@ namespace CalloutMarkers
           Vector2 diamondCorner3 = this.ConvertCoordinatesOffset(point.X + diamondInnerRadius * Math.Cos(diamondAngle3), point.Y + diamondInnerRadius * Math.Sin(diamondAngle3), display, offset);
           double diamondAngle4 = (270.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
           Vector2 diamondCorner4 = this.ConvertCoordinatesOffset(point.X + diamondOuterRadius * Math.Cos(diamondAngle4), point.Y + diamondOuterRadius * Math.Sin(diamondAngle4), display, offset);
-          entityObject = (EntityObject) new Solid(diamondCorner1, diamondCorner2, diamondCorner3, diamondCorner4);
+          entityObject = new Solid(diamondCorner1, diamondCorner2, diamondCorner3, diamondCorner4);
           break;
         case Dalsatra.SmartExporter.Settings.PointOutputFormat.ExportAsFilledTriangle:
           // An equilateral triangle inscribed in a circle of radius Size/2, pointing up at angle
@@ -478,7 +478,7 @@ namespace CalloutMarkers
           Vector2 triangleCorner2 = this.ConvertCoordinatesOffset(point.X + triangleRadius * Math.Cos(triangleAngle2), point.Y + triangleRadius * Math.Sin(triangleAngle2), display, offset);
           double triangleAngle3 = (330.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
           Vector2 triangleCorner3 = this.ConvertCoordinatesOffset(point.X + triangleRadius * Math.Cos(triangleAngle3), point.Y + triangleRadius * Math.Sin(triangleAngle3), display, offset);
-          entityObject = (EntityObject) new Solid(triangleCorner1, triangleCorner2, triangleCorner3);
+          entityObject = new Solid(triangleCorner1, triangleCorner2, triangleCorner3);
           break;
         // Any other point format aborts the export.
         default:
@@ -556,7 +556,7 @@ namespace CalloutMarkers
           Rotation = rotation,
           Value = drawText
         };
-        this._doc.AddEntity((EntityObject) mtext);
+        this._doc.AddEntity(mtext);
       }
       else
       {
@@ -569,7 +569,7 @@ namespace CalloutMarkers
           Rotation = rotation,
           Value = drawText
         };
-        this._doc.AddEntity((EntityObject) textEntity);
+        this._doc.AddEntity(textEntity);
       }
     }
 
@@ -592,7 +592,7 @@ namespace CalloutMarkers
           {
             case esriTextHorizontalAlignment.esriTHACenter:
             case esriTextHorizontalAlignment.esriTHAFull:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = (envelope.XMin + envelope.XMax) / 2.0,
                 Y = (envelope.YMin + envelope.YMax) / 2.0,
@@ -600,7 +600,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHALeft:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMin + margin,
                 Y = (envelope.YMin + envelope.YMax) / 2.0,
@@ -608,7 +608,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHARight:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMax - margin,
                 Y = (envelope.YMin + envelope.YMax) / 2.0,
@@ -622,7 +622,7 @@ namespace CalloutMarkers
           {
             case esriTextHorizontalAlignment.esriTHACenter:
             case esriTextHorizontalAlignment.esriTHAFull:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = (envelope.XMin + envelope.XMax) / 2.0,
                 Y = envelope.YMax - margin,
@@ -630,7 +630,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHALeft:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMin + margin,
                 Y = envelope.YMax - margin,
@@ -638,7 +638,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHARight:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMax - margin,
                 Y = envelope.YMax - margin,
@@ -652,7 +652,7 @@ namespace CalloutMarkers
           {
             case esriTextHorizontalAlignment.esriTHACenter:
             case esriTextHorizontalAlignment.esriTHAFull:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = (envelope.XMin + envelope.XMax) / 2.0,
                 Y = envelope.YMin + margin,
@@ -660,7 +660,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHALeft:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMin + margin,
                 Y = envelope.YMin + margin,
@@ -668,7 +668,7 @@ namespace CalloutMarkers
               };
               break;
             case esriTextHorizontalAlignment.esriTHARight:
-              anchor = (IPoint) new PointClass()
+              anchor = new PointClass()
               {
                 X = envelope.XMax - margin,
                 Y = envelope.YMin + margin,
@@ -827,7 +827,7 @@ namespace CalloutMarkers
     /// </summary>
     public double MeasureTextSize(stdole.IFontDisp font)
     {
-      string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString((IFormatProvider) CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString((IFormatProvider) CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Strikethrough.ToString((IFormatProvider) CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Underline.ToString((IFormatProvider) CultureInfo.InvariantCulture);
+      string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Strikethrough.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Underline.ToString(CultureInfo.InvariantCulture);
       double heightFactor;
       if (this._fontHeightOne.TryGetValue(key, out double cachedHeight))
         return cachedHeight;
@@ -856,7 +856,7 @@ namespace CalloutMarkers
     /// </summary>
     public string ResolveFontName(stdole.IFontDisp font)
     {
-      string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString((IFormatProvider) CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString((IFormatProvider) CultureInfo.InvariantCulture);
+      string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString(CultureInfo.InvariantCulture);
       string str;
       if (this._cacheFonts.TryGetValue(key, out str))
         return str;
