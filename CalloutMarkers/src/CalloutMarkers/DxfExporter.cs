@@ -441,13 +441,13 @@ namespace CalloutMarkers
           // Corners lie Size/2 from the centre at 45, 135, 315 and 225 degrees plus the symbol
           // angle. This order (upper right, upper left, lower right, lower left) is the crossed
           // vertex order a DXF solid expects. Example: Size 10 gives a side of about 7.07.
-          double squareAngle1 = (45.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double squareAngle1 = (45.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 squareCorner1 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle1), point.Y + squareRadius * Math.Sin(squareAngle1), display, offset);
-          double squareAngle2 = (135.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double squareAngle2 = (135.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 squareCorner2 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle2), point.Y + squareRadius * Math.Sin(squareAngle2), display, offset);
-          double squareAngle3 = (315.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double squareAngle3 = (315.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 squareCorner3 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle3), point.Y + squareRadius * Math.Sin(squareAngle3), display, offset);
-          double squareAngle4 = (225.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double squareAngle4 = (225.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 squareCorner4 = this.ConvertCoordinatesOffset(point.X + squareRadius * Math.Cos(squareAngle4), point.Y + squareRadius * Math.Sin(squareAngle4), display, offset);
           entityObject = new Solid(squareCorner1, squareCorner2, squareCorner3, squareCorner4);
           break;
@@ -458,13 +458,13 @@ namespace CalloutMarkers
           // top, left, right, bottom. Example: Size 12 gives a diamond 12 high and 8 wide.
           double diamondOuterRadius = symbol.Size * display.GetDisplayUnitScale() / 2.0;
           double diamondInnerRadius = symbol.Size * display.GetDisplayUnitScale() / 3.0;
-          double diamondAngle1 = (90.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double diamondAngle1 = (90.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 diamondCorner1 = this.ConvertCoordinatesOffset(point.X + diamondOuterRadius * Math.Cos(diamondAngle1), point.Y + diamondOuterRadius * Math.Sin(diamondAngle1), display, offset);
-          double diamondAngle2 = (180.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double diamondAngle2 = (180.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 diamondCorner2 = this.ConvertCoordinatesOffset(point.X + diamondInnerRadius * Math.Cos(diamondAngle2), point.Y + diamondInnerRadius * Math.Sin(diamondAngle2), display, offset);
-          double diamondAngle3 = (0.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double diamondAngle3 = (0.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 diamondCorner3 = this.ConvertCoordinatesOffset(point.X + diamondInnerRadius * Math.Cos(diamondAngle3), point.Y + diamondInnerRadius * Math.Sin(diamondAngle3), display, offset);
-          double diamondAngle4 = (270.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double diamondAngle4 = (270.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 diamondCorner4 = this.ConvertCoordinatesOffset(point.X + diamondOuterRadius * Math.Cos(diamondAngle4), point.Y + diamondOuterRadius * Math.Sin(diamondAngle4), display, offset);
           entityObject = new Solid(diamondCorner1, diamondCorner2, diamondCorner3, diamondCorner4);
           break;
@@ -472,11 +472,11 @@ namespace CalloutMarkers
           // An equilateral triangle inscribed in a circle of radius Size/2, pointing up at angle
           // 0.
           double triangleRadius = symbol.Size * display.GetDisplayUnitScale() / 2.0;
-          double triangleAngle1 = (90.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double triangleAngle1 = (90.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 triangleCorner1 = this.ConvertCoordinatesOffset(point.X + triangleRadius * Math.Cos(triangleAngle1), point.Y + triangleRadius * Math.Sin(triangleAngle1), display, offset);
-          double triangleAngle2 = (210.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double triangleAngle2 = (210.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 triangleCorner2 = this.ConvertCoordinatesOffset(point.X + triangleRadius * Math.Cos(triangleAngle2), point.Y + triangleRadius * Math.Sin(triangleAngle2), display, offset);
-          double triangleAngle3 = (330.0 + symbol.Angle) * 3.1415926535897931 / 180.0;
+          double triangleAngle3 = (330.0 + symbol.Angle) * Math.PI / 180.0;
           Vector2 triangleCorner3 = this.ConvertCoordinatesOffset(point.X + triangleRadius * Math.Cos(triangleAngle3), point.Y + triangleRadius * Math.Sin(triangleAngle3), display, offset);
           entityObject = new Solid(triangleCorner1, triangleCorner2, triangleCorner3);
           break;
