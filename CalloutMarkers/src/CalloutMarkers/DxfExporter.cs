@@ -46,9 +46,9 @@ namespace CalloutMarkers
     private int _progressCount;
     private string _progressMessage = Strings.StringTable.StringEntry009();
     private readonly Dictionary<string, netDxf.Tables.Layer> _layers = new Dictionary<string, netDxf.Tables.Layer>();
-    private readonly Dictionary<string, TextStyle> _styleFonts = new Dictionary<string, TextStyle>();
-    private readonly Dictionary<string, double> _fontHeightOne = new Dictionary<string, double>();
-    private readonly Dictionary<string, string> _cacheFonts = new Dictionary<string, string>();
+    private readonly Dictionary<string, TextStyle> _textStyles = new Dictionary<string, TextStyle>();
+    private readonly Dictionary<string, double> _glyphHeightFactors = new Dictionary<string, double>();
+    private readonly Dictionary<string, string> _resolvedFontNames = new Dictionary<string, string>();
 
     public ExportOptions GetSettings()
     {
@@ -251,16 +251,16 @@ namespace CalloutMarkers
     {
       if (!display.GetContext().GetSettings().GetSnapToGrid())
         return null;
-      IMapGrid imapGrid = display.GetTracker()?.GetMapGrid();
-      if (imapGrid == null)
+      IMapGrid grid = display.GetTracker()?.GetMapGrid();
+      if (grid == null)
         return null;
-      if (!(imapGrid is IProjectedGrid projectedGrid))
+      if (!(grid is IProjectedGrid projectedGrid))
         return null;
       if (projectedGrid.SpatialReference != null && !((ESRI.ArcGIS.esriSystem.IClone) projectedGrid.SpatialReference).IsEqual((ESRI.ArcGIS.esriSystem.IClone) display.GetTracker().GetMap().SpatialReference))
-        imapGrid = null;
-      if (imapGrid == null)
+        grid = null;
+      if (grid == null)
         return null;
-      return display.GetTracker().GetMap() != display.GetPageView() || !(imapGrid is ESRI.ArcGIS.Carto.Graticule) && !(imapGrid is ESRI.ArcGIS.Carto.MeasuredGrid) ? null : imapGrid;
+      return display.GetTracker().GetMap() != display.GetPageView() || !(grid is ESRI.ArcGIS.Carto.Graticule) && !(grid is ESRI.ArcGIS.Carto.MeasuredGrid) ? null : grid;
     }
 
     /// <summary>
@@ -402,8 +402,8 @@ namespace CalloutMarkers
         for (int segmentIndex = 0; segmentIndex < ring.SegmentCount; ++segmentIndex)
         {
           IPoint fromPoint = ring.get_Segment(segmentIndex).FromPoint;
-          Vector2 vector2 = this.ConvertPointOffset(fromPoint, display, offset);
-          lwPolyline.Vertexes.Add(new LwPolylineVertex(vector2.X, vector2.Y, 0.0));
+          Vector2 vertex = this.ConvertPointOffset(fromPoint, display, offset);
+          lwPolyline.Vertexes.Add(new LwPolylineVertex(vertex.X, vertex.Y, 0.0));
         }
         lwPolyline.IsClosed = true;
         boundaryPaths.Add(new HatchBoundaryPath(new EntityObject[1]
@@ -581,8 +581,8 @@ namespace CalloutMarkers
     /// </summary>
     private void GetTextAnchor(IEnvelope envelope, ITextSymbol symbol, ExportDisplay display, out IPoint anchor, out double width)
     {
-      IMarginProperties imarginProperties = symbol as IMarginProperties;
-      double margin = imarginProperties == null ? 0.0 : display.GetDisplayUnitScale() * imarginProperties.Margin;
+      IMarginProperties marginProperties = symbol as IMarginProperties;
+      double margin = marginProperties == null ? 0.0 : display.GetDisplayUnitScale() * marginProperties.Margin;
       width = envelope.Width - 2.0 * margin;
       anchor = envelope.UpperLeft;
       switch (symbol.VerticalAlignment)
@@ -811,10 +811,10 @@ namespace CalloutMarkers
     {
       // Size, underline and strikethrough are not in the key, so such variants share a style.
       string key = symbol.Font.Name + (symbol.Font.Bold ? Strings.StringTable.StringEntry253() : Strings.StringTable.StringEntry009()) + (symbol.Font.Italic ? Strings.StringTable.StringEntry254() : Strings.StringTable.StringEntry009());
-      if (this._styleFonts.TryGetValue(key, out TextStyle existingStyle))
+      if (this._textStyles.TryGetValue(key, out TextStyle existingStyle))
         return existingStyle;
       TextStyle textStyle = new TextStyle(key, this.ResolveFontName(symbol.Font));
-      this._styleFonts.Add(key, textStyle);
+      this._textStyles.Add(key, textStyle);
       this._doc.TextStyles.Add(textStyle);
       return textStyle;
     }
@@ -829,7 +829,7 @@ namespace CalloutMarkers
     {
       string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Strikethrough.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Underline.ToString(CultureInfo.InvariantCulture);
       double heightFactor;
-      if (this._fontHeightOne.TryGetValue(key, out double cachedHeight))
+      if (this._glyphHeightFactors.TryGetValue(key, out double cachedHeight))
         return cachedHeight;
       using (System.Drawing.FontFamily fontFamily = new System.Drawing.FontFamily(font.Name))
       {
@@ -839,12 +839,12 @@ namespace CalloutMarkers
         using System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix(1f, 0.0f, 0.0f, 1f, 0.0f, 0.0f);
         graphicsPath.Flatten(matrix, 0.072f);
         if (graphicsPath.PathPoints.Any())
-          heightFactor = (double) (graphicsPath.PathPoints.Max(p2 => p2.Y) -
-                                   graphicsPath.PathPoints.Min(p2 => p2.Y)) / 72.0;
+          heightFactor = (double) (graphicsPath.PathPoints.Max(p => p.Y) -
+                                   graphicsPath.PathPoints.Min(p => p.Y)) / 72.0;
         else
           heightFactor = 1.0;
 
-        this._fontHeightOne.Add(key, heightFactor);
+        this._glyphHeightFactors.Add(key, heightFactor);
         return heightFactor;
       }
     }
@@ -857,9 +857,9 @@ namespace CalloutMarkers
     public string ResolveFontName(stdole.IFontDisp font)
     {
       string key = font.Name + Strings.StringTable.StringEntry224() + font.Bold.ToString(CultureInfo.InvariantCulture) + Strings.StringTable.StringEntry224() + font.Italic.ToString(CultureInfo.InvariantCulture);
-      string str;
-      if (this._cacheFonts.TryGetValue(key, out str))
-        return str;
+      string fontName;
+      if (this._resolvedFontNames.TryGetValue(key, out fontName))
+        return fontName;
       try
       {
         using (Microsoft.Win32.RegistryKey subKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Strings.StringTable.StringEntry256(), false))
@@ -867,21 +867,21 @@ namespace CalloutMarkers
           if (subKey == null)
             throw new IOException();
           if (font.Bold && font.Italic && subKey.GetValue(font.Name + Strings.StringTable.StringEntry257()) != null)
-            str = font.Name + Strings.StringTable.StringEntry258();
+            fontName = font.Name + Strings.StringTable.StringEntry258();
           else if (font.Bold && subKey.GetValue(font.Name + Strings.StringTable.StringEntry259()) != null)
-            str = font.Name + Strings.StringTable.StringEntry260();
+            fontName = font.Name + Strings.StringTable.StringEntry260();
           else if (font.Italic && subKey.GetValue(font.Name + Strings.StringTable.StringEntry261()) != null)
-            str = font.Name + Strings.StringTable.StringEntry262();
+            fontName = font.Name + Strings.StringTable.StringEntry262();
           else
-            str = font.Name;
+            fontName = font.Name;
         }
       }
       catch
       {
-        str = font.Name;
+        fontName = font.Name;
       }
-      this._cacheFonts.Add(key, str);
-      return str;
+      this._resolvedFontNames.Add(key, fontName);
+      return fontName;
     }
   }
 }
