@@ -9,7 +9,6 @@ using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Carto;
 using Dalsatra.SmartExporter.Settings;
 using Strings;
-// ReSharper disable RedundantCast
 // ReSharper disable CheckNamespace
 // ReSharper disable PossibleNullReferenceException
 #pragma warning disable 612
@@ -366,7 +365,7 @@ namespace CalloutMarkers
                         {
                             // If no polygon can be built, drawn stays false and the marker falls
                             // back to a native point export.
-                            FillWithColor((IGeometry) characterPolygon, symbol.Color);
+                            FillWithColor(characterPolygon, symbol.Color);
                             drawn = true;
                         }
                     }
@@ -377,10 +376,10 @@ namespace CalloutMarkers
                             (ISimpleMarkerSymbol) symbol, (IPoint) geometry, this);
                         if (simplePolygon != null)
                         {
-                            FillWithColor((IGeometry) simplePolygon, symbol.Color);
+                            FillWithColor(simplePolygon, symbol.Color);
                             // The outline is drawn after the fill so it sits on top of it.
                             if (((ISimpleMarkerSymbol) symbol).Outline)
-                                DrawLine((IGeometry) MapHelpers.ToPolyline(simplePolygon),
+                                DrawLine(MapHelpers.ToPolyline(simplePolygon),
                                     new SimpleLineSymbolClass
                                     {
                                         Color = ((ISimpleMarkerSymbol) symbol).OutlineColor,
@@ -396,7 +395,7 @@ namespace CalloutMarkers
                             (IArrowMarkerSymbol) symbol, (IPoint) geometry, this);
                         if (arrowPolygon != null)
                         {
-                            FillWithColor((IGeometry) arrowPolygon, symbol.Color);
+                            FillWithColor(arrowPolygon, symbol.Color);
                             drawn = true;
                         }
                     }
@@ -423,7 +422,7 @@ namespace CalloutMarkers
                 finally
                 {
                     if (tracked)
-                        GetTracker().SetPoint((IPoint) null);
+                        GetTracker().SetPoint(null);
                 }
             }
             catch
@@ -552,7 +551,7 @@ namespace CalloutMarkers
             if ((context.GetSettings().PolygonFormat == default(PolygonOutputFormat)) ||
                 (context.GetSettings().PolygonFormat == PolygonOutputFormat.NoFillAndOutlineAsPolyline))
                 if (noOutline == false)
-                    DrawLine((IGeometry) MapHelpers.ToPolyline((IPolygon) geometry), symbol.Outline);
+                    DrawLine(MapHelpers.ToPolyline((IPolygon) geometry), symbol.Outline);
         }
 
         public void DrawPolyline(IGeometry geometry)
