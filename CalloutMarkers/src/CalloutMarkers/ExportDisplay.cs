@@ -666,14 +666,13 @@ namespace CalloutMarkers
                         {
                         }
                     }
-                    Action<ILineSymbol, bool?> decorate = DecorateLine;
                     // Every layer is exported together with its own decorations, so each layer's
                     // markers follow its line. Decorations are taken from the original geometry,
                     // not the clipped one.
                     foreach (ILineSymbol layer in layers)
                     {
                         context.ExportPolyline((IPolyline) clipped, layer, this);
-                        decorate(layer, null);
+                        DecorateLine(layer, null);
                     }
                 }
             }
