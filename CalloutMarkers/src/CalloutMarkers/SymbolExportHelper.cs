@@ -17,30 +17,30 @@ using netDxf.Tables;
 namespace CalloutMarkers
 {
 	/// <summary>
-	/// Static helpers for exporting ArcObjects symbols and layers to DXF. The name cache in hj and
-	/// hk is shared static state with no locking.
+	/// Static helpers for exporting ArcObjects symbols and layers to DXF. The name cache in lastName and
+	/// lastSanitizedName is shared static state with no locking.
 	/// </summary>
 	internal class SymbolExportHelper
 	{
-		private static string hj;
+		private static string lastName;
 
-		private static string hk;
+		private static string lastSanitizedName;
 
-		private static readonly char[] hl = StringTable.StringEntry225().ToCharArray();
+		private static readonly char[] replacedChars = StringTable.StringEntry225().ToCharArray();
 
-		public static bool IsInvisibleLine(ILineSymbol m)
+		public static bool IsInvisibleLine(ILineSymbol symbol)
 		{
-			bool n = false;
+			bool hasVisibleLayer = false;
 			try
 			{
-				IMultiLayerLineSymbol o = m as IMultiLayerLineSymbol;
-				if (o != null)
+				IMultiLayerLineSymbol multiLayerSymbol = symbol as IMultiLayerLineSymbol;
+				if (multiLayerSymbol != null)
 				{
-					for (int p = o.LayerCount - 1; p >= 0; p--)
+					for (int index = multiLayerSymbol.LayerCount - 1; index >= 0; index--)
 					{
-						if (!SymbolExportHelper.IsInvisibleLine(o.get_Layer(p)))
+						if (!SymbolExportHelper.IsInvisibleLine(multiLayerSymbol.get_Layer(index)))
 						{
-							n = true;
+							hasVisibleLayer = true;
 							break;
 						}
 					}
@@ -51,169 +51,169 @@ namespace CalloutMarkers
 			}
 			// A multi-layer symbol with any visible layer is not treated as invisible because of a
 			// null colour. A zero width or a null simple style still makes it invisible.
-			if (m == null || m.Color.NullColor && !n || m.Width == 0.0 || m is ISimpleLineSymbol && ((ISimpleLineSymbol)m).Style == esriSimpleLineStyle.esriSLSNull)
+			if (symbol == null || symbol.Color.NullColor && !hasVisibleLayer || symbol.Width == 0.0 || symbol is ISimpleLineSymbol && ((ISimpleLineSymbol)symbol).Style == esriSimpleLineStyle.esriSLSNull)
 			{
 				return true;
 			}
 			return false;
 		}
 
-		public static bool IsInvisibleFill(IFillSymbol m)
+		public static bool IsInvisibleFill(IFillSymbol symbol)
 		{
-			if (m == null || m.Color.NullColor || m is ISimpleFillSymbol && ((ISimpleFillSymbol)m).Style == esriSimpleFillStyle.esriSFSNull)
+			if (symbol == null || symbol.Color.NullColor || symbol is ISimpleFillSymbol && ((ISimpleFillSymbol)symbol).Style == esriSimpleFillStyle.esriSFSNull)
 			{
 				return true;
 			}
 			return false;
 		}
 
-		public static bool HasInvisibleOutline(IFillSymbol m)
+		public static bool HasInvisibleOutline(IFillSymbol symbol)
 		{
-			if (m == null || SymbolExportHelper.IsInvisibleLine(m.Outline))
+			if (symbol == null || SymbolExportHelper.IsInvisibleLine(symbol.Outline))
 			{
 				return true;
 			}
 			return false;
 		}
 
-		public static bool IsInvisibleMarker(IMarkerSymbol m)
+		public static bool IsInvisibleMarker(IMarkerSymbol symbol)
 		{
-			ISimpleMarkerSymbol n = m as ISimpleMarkerSymbol;
+			ISimpleMarkerSymbol simpleSymbol = symbol as ISimpleMarkerSymbol;
 			// A visible outline keeps a simple marker visible even when its fill colour is null.
-			if (n != null && n.Outline && !n.OutlineColor.NullColor && n.OutlineSize > 0.0)
+			if (simpleSymbol != null && simpleSymbol.Outline && !simpleSymbol.OutlineColor.NullColor && simpleSymbol.OutlineSize > 0.0)
 			{
 				return false;
 			}
-			IMultiLayerMarkerSymbol o = m as IMultiLayerMarkerSymbol;
-			if (o != null)
+			IMultiLayerMarkerSymbol multiLayerSymbol = symbol as IMultiLayerMarkerSymbol;
+			if (multiLayerSymbol != null)
 			{
-				ILayerVisible p = o as ILayerVisible;
-				for (int q = 0; q < o.LayerCount; q++)
+				ILayerVisible layerVisible = multiLayerSymbol as ILayerVisible;
+				for (int index = 0; index < multiLayerSymbol.LayerCount; index++)
 				{
 					// When the symbol does not expose layer visibility, every layer is checked.
-					if (p == null || p.get_LayerVisible(q))
+					if (layerVisible == null || layerVisible.get_LayerVisible(index))
 					{
-						if (!SymbolExportHelper.IsInvisibleMarker(o.get_Layer(q)))
+						if (!SymbolExportHelper.IsInvisibleMarker(multiLayerSymbol.get_Layer(index)))
 						{
 							return false;
 						}
 					}
 				}
 			}
-			if (m == null || m.Color.NullColor || m.Size == 0.0)
+			if (symbol == null || symbol.Color.NullColor || symbol.Size == 0.0)
 			{
 				return true;
 			}
 			return false;
 		}
 
-		public static bool ContainsKeyword(string m)
+		public static bool ContainsKeyword(string keyword)
 		{
 			// Both strings are lowercased, have one substring replaced, and are wrapped in the
 			// same delimiter, so only a whole delimited item of RegistryBasePath matches.
-			return 0 <= (StringTable.StringEntry221() + RegistrySettings.RegistryBasePath.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221()).IndexOf(StringTable.StringEntry221() + m.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221(), StringComparison.OrdinalIgnoreCase);
+			return 0 <= (StringTable.StringEntry221() + RegistrySettings.RegistryBasePath.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221()).IndexOf(StringTable.StringEntry221() + keyword.ToLowerInvariant().Replace(StringTable.StringEntry029(), StringTable.StringEntry009()) + StringTable.StringEntry221(), StringComparison.OrdinalIgnoreCase);
 		}
 
-		public static string SanitizeName(string m)
+		public static string SanitizeName(string name)
 		{
-			if (string.IsNullOrEmpty(m))
+			if (string.IsNullOrEmpty(name))
 			{
-				m = StringTable.StringEntry222();
+				name = StringTable.StringEntry222();
 			}
 			// The last input and its result are cached, so repeating the same name skips the work.
-			// The length is capped at 200 characters before characters in hl are replaced with
+			// The length is capped at 200 characters before characters in replacedChars are replaced with
 			// '_'.
-			if (m != SymbolExportHelper.hj)
+			if (name != SymbolExportHelper.lastName)
 			{
-				SymbolExportHelper.hj = m;
-				if (m.Length > 200)
+				SymbolExportHelper.lastName = name;
+				if (name.Length > 200)
 				{
-					m = m.Substring(0, 200).Trim();
+					name = name.Substring(0, 200).Trim();
 				}
-				SymbolExportHelper.hk = new string(m.Select((char m2) => SymbolExportHelper.hl.Contains(m2) ? '_' : m2).ToArray<char>());
-				SymbolExportHelper.hk = SymbolExportHelper.hk.Trim();
+				SymbolExportHelper.lastSanitizedName = new string(name.Select((char c) => SymbolExportHelper.replacedChars.Contains(c) ? '_' : c).ToArray<char>());
+				SymbolExportHelper.lastSanitizedName = SymbolExportHelper.lastSanitizedName.Trim();
 			}
 			// Empty input, or input that trims to nothing, falls back to the default name.
-			if (string.IsNullOrEmpty(SymbolExportHelper.hk))
+			if (string.IsNullOrEmpty(SymbolExportHelper.lastSanitizedName))
 			{
 				return StringTable.StringEntry222();
 			}
-			return SymbolExportHelper.hk;
+			return SymbolExportHelper.lastSanitizedName;
 		}
 
-		public static ILayer ConvertLayerSymbols(ILayer m, ExportOptions n)
+		public static ILayer ConvertLayerSymbols(ILayer layer, ExportOptions options)
 		{
-			if (!n.GetConvertLineSymbols())
+			if (!options.GetConvertLineSymbols())
 			{
-				return m;
+				return layer;
 			}
 			// The first pass only checks whether any simple line symbol is present. The second
 			// pass replaces them.
-			if (!SymbolExportHelper.ConvertLayerSymbols(m, false))
+			if (!SymbolExportHelper.ConvertLayerSymbols(layer, false))
 			{
-				return m;
+				return layer;
 			}
-			SymbolExportHelper.ConvertLayerSymbols(m, true);
-			return m;
+			SymbolExportHelper.ConvertLayerSymbols(layer, true);
+			return layer;
 		}
 
-		private static bool ConvertLayerSymbols(ILayer m, bool n)
+		private static bool ConvertLayerSymbols(ILayer layer, bool replace)
 		{
 			// A layer that is not a feature layer has no symbols to convert.
-			IFeatureLayer2 o = m as IFeatureLayer2;
-			if (o == null)
+			IFeatureLayer2 featureLayer = layer as IFeatureLayer2;
+			if (featureLayer == null)
 			{
 				return false;
 			}
-			if (o.ShapeType != esriGeometryType.esriGeometryLine && o.ShapeType != esriGeometryType.esriGeometryPolyline)
+			if (featureLayer.ShapeType != esriGeometryType.esriGeometryLine && featureLayer.ShapeType != esriGeometryType.esriGeometryPolyline)
 			{
 				return false;
 			}
-			ILegendInfo p = m as ILegendInfo;
-			if (p == null)
+			ILegendInfo legendInfo = layer as ILegendInfo;
+			if (legendInfo == null)
 			{
 				return false;
 			}
-			for (int q = 0; q < p.LegendGroupCount; q++)
+			for (int groupIndex = 0; groupIndex < legendInfo.LegendGroupCount; groupIndex++)
 			{
-				ILegendGroup r = p.get_LegendGroup(q);
-				for (int s = 0; s < r.ClassCount; s++)
+				ILegendGroup legendGroup = legendInfo.get_LegendGroup(groupIndex);
+				for (int classIndex = 0; classIndex < legendGroup.ClassCount; classIndex++)
 				{
-					ILegendClass t = r.get_Class(s);
-					ISimpleLineSymbol u = t.Symbol as ISimpleLineSymbol;
-					IMultiLayerLineSymbol v;
-					if (u != null)
+					ILegendClass legendClass = legendGroup.get_Class(classIndex);
+					ISimpleLineSymbol simpleSymbol = legendClass.Symbol as ISimpleLineSymbol;
+					IMultiLayerLineSymbol multiLayerSymbol;
+					if (simpleSymbol != null)
 					{
-						if (!n)
+						if (!replace)
 						{
 							return true;
 						}
 						// A simple line symbol is replaced by a cartographic one that keeps its
 						// width and colour.
-						CartographicLineSymbolClass w = new CartographicLineSymbolClass();
-						w.Width = u.Width;
-						w.Color = u.Color;
-						t.Symbol = w;
+						CartographicLineSymbolClass cartographicSymbol = new CartographicLineSymbolClass();
+						cartographicSymbol.Width = simpleSymbol.Width;
+						cartographicSymbol.Color = simpleSymbol.Color;
+						legendClass.Symbol = cartographicSymbol;
 					}
-					v = t.Symbol as IMultiLayerLineSymbol;
-					if (v != null)
+					multiLayerSymbol = legendClass.Symbol as IMultiLayerLineSymbol;
+					if (multiLayerSymbol != null)
 					{
-						for (int x = 0; x < v.LayerCount; x++)
+						for (int layerIndex = 0; layerIndex < multiLayerSymbol.LayerCount; layerIndex++)
 						{
-							ISimpleLineSymbol y = v.get_Layer(x) as ISimpleLineSymbol;
-							if (y != null)
+							ISimpleLineSymbol simpleLayer = multiLayerSymbol.get_Layer(layerIndex) as ISimpleLineSymbol;
+							if (simpleLayer != null)
 							{
-								if (!n)
+								if (!replace)
 								{
 									return true;
 								}
-								CartographicLineSymbolClass z = new CartographicLineSymbolClass();
-								z.Width = y.Width;
-								z.Color = y.Color;
+								CartographicLineSymbolClass cartographicLayer = new CartographicLineSymbolClass();
+								cartographicLayer.Width = simpleLayer.Width;
+								cartographicLayer.Color = simpleLayer.Color;
 								// For a multi-layer symbol, a cartographic copy of its first
 								// simple layer is added on top, and the original layer stays in
 								// place.
-								v.AddLayer(z);
+								multiLayerSymbol.AddLayer(cartographicLayer);
 								break;
 							}
 						}
@@ -223,23 +223,22 @@ namespace CalloutMarkers
 			return false;
 		}
 
-		public static FontStyle ToFontStyle(stdole.IFontDisp m)
+		public static FontStyle ToFontStyle(stdole.IFontDisp font)
 		{
-			return (m.Bold ? FontStyle.Bold : FontStyle.Regular) | (m.Italic ? FontStyle.Italic : FontStyle.Regular) | (m.Underline ? FontStyle.Underline : FontStyle.Regular) | (m.Strikethrough ? FontStyle.Strikeout : FontStyle.Regular);
+			return (font.Bold ? FontStyle.Bold : FontStyle.Regular) | (font.Italic ? FontStyle.Italic : FontStyle.Regular) | (font.Underline ? FontStyle.Underline : FontStyle.Regular) | (font.Strikethrough ? FontStyle.Strikeout : FontStyle.Regular);
 		}
 
-		public static FontStyle ToBasicFontStyle(stdole.IFontDisp m)
+		public static FontStyle ToBasicFontStyle(stdole.IFontDisp font)
 		{
-			return (m.Bold ? FontStyle.Bold : FontStyle.Regular) | (m.Italic ? FontStyle.Italic : FontStyle.Regular);
+			return (font.Bold ? FontStyle.Bold : FontStyle.Regular) | (font.Italic ? FontStyle.Italic : FontStyle.Regular);
 		}
 
-		public static LineType GetDxfLineType(ILineSymbol m, double n, Dictionary<string, LineType> o, DxfDocument p)
+		public static LineType GetDxfLineType(ILineSymbol symbol, double scale, Dictionary<string, LineType> lineTypes, DxfDocument document)
 		{
-			double scale = n;
-			SimpleLineSymbol r = m as SimpleLineSymbol;
-			if (r != null)
+			SimpleLineSymbol simpleSymbol = symbol as SimpleLineSymbol;
+			if (simpleSymbol != null)
 			{
-				switch (((ISimpleLineSymbol)r).Style)
+				switch (((ISimpleLineSymbol)simpleSymbol).Style)
 				{
 				case esriSimpleLineStyle.esriSLSDash:
 					return LineType.Dashed;
@@ -252,7 +251,7 @@ namespace CalloutMarkers
 					return LineType.Continuous;
 				}
 			}
-			ITemplate template = (m as ILineProperties)?.Template;
+			ITemplate template = (symbol as ILineProperties)?.Template;
 			if (template == null)
 			{
 				return LineType.Continuous;
@@ -265,72 +264,72 @@ namespace CalloutMarkers
 				return LineType.Continuous;
 			}
 			double[] offsets = new double[pattern.Length];
-			for (int w = 0; w < pattern.Length; w++)
+			for (int index = 0; index < pattern.Length; index++)
 			{
-				template.GetPatternElement(w, out pattern[w], out offsets[w]);
+				template.GetPatternElement(index, out pattern[index], out offsets[index]);
 			}
 			// Each pattern element becomes a dash length and then a negated gap, both scaled by
-			// the template interval and n. For example, with interval 2, n 1 and one element (3,
+			// the template interval and scale. For example, with interval 2, scale 1 and one element (3,
 			// 1), the result is {6, -2}.
-			double[] s = Enumerable.Range(0, pattern.Length).SelectMany((int m2) => new double[]
+			double[] segments = Enumerable.Range(0, pattern.Length).SelectMany((int i) => new double[]
 			{
-				pattern[m2] * template.Interval * scale,
-				-offsets[m2] * template.Interval * scale
+				pattern[i] * template.Interval * scale,
+				-offsets[i] * template.Interval * scale
 			}).ToArray();
 			// The segment list is doubled until it holds more than five values, so one element
 			// grows from 2 values to 4 and then 8.
-			while (s.Length <= 5)
+			while (segments.Length <= 5)
 			{
-				s = Enumerable.Concat(s, s).ToArray();
+				segments = Enumerable.Concat(segments, segments).ToArray();
 			}
 			// The line type name is built from a hash of the formatted segments, so identical
 			// patterns share one entry in the cache and in the document. Different patterns whose
 			// hashes collide would also get the same entry.
-			string t = StringTable.StringEntry223() + string.Join(StringTable.StringEntry224(), s.Select((double d) => d.ToString(StringTable.StringEntry263(), System.Globalization.NumberFormatInfo.InvariantInfo)).ToArray()).GetHashCode().ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
-			LineType u;
-			if (o.TryGetValue(t, out u))
+			string name = StringTable.StringEntry223() + string.Join(StringTable.StringEntry224(), segments.Select((double d) => d.ToString(StringTable.StringEntry263(), System.Globalization.NumberFormatInfo.InvariantInfo)).ToArray()).GetHashCode().ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+			LineType lineType;
+			if (lineTypes.TryGetValue(name, out lineType))
 			{
-				return u;
+				return lineType;
 			}
 			// Once the document's line type table is full, the pattern is dropped and Continuous
 			// is returned instead.
-			if (p.LineTypes.Count >= p.LineTypes.MaxCapacity)
+			if (document.LineTypes.Count >= document.LineTypes.MaxCapacity)
 			{
 				return LineType.Continuous;
 			}
-			u = new LineType(t);
-			u.Segments.AddRange(s);
-			o.Add(t, u);
-			p.LineTypes.Add(u);
-			return u;
+			lineType = new LineType(name);
+			lineType.Segments.AddRange(segments);
+			lineTypes.Add(name, lineType);
+			document.LineTypes.Add(lineType);
+			return lineType;
 		}
 
-		public static IList<ILineSymbol> ExtractLineLayers(ILineSymbol m, LineOutputFormat n)
+		public static IList<ILineSymbol> ExtractLineLayers(ILineSymbol symbol, LineOutputFormat format)
 		{
-			List<ILineSymbol> o = new List<ILineSymbol>();
+			List<ILineSymbol> layers = new List<ILineSymbol>();
 			// When a feature may need several output lines, only visible layers that are not marker
 			// or picture lines are kept, taken from the last layer to the first. If none qualify, the
 			// list falls back to the original symbol.
-			if (n == LineOutputFormat.MultipleLinesPerFeatureAsNeeded)
+			if (format == LineOutputFormat.MultipleLinesPerFeatureAsNeeded)
 			{
-				IMultiLayerLineSymbol p = m as IMultiLayerLineSymbol;
-				if (p != null)
+				IMultiLayerLineSymbol multiLayerSymbol = symbol as IMultiLayerLineSymbol;
+				if (multiLayerSymbol != null)
 				{
-					for (int q = p.LayerCount - 1; q >= 0; q--)
+					for (int index = multiLayerSymbol.LayerCount - 1; index >= 0; index--)
 					{
-						ILineSymbol r = p.get_Layer(q);
-						if (!(r is IMarkerLineSymbol) && !(r is IPictureLineSymbol) && !SymbolExportHelper.IsInvisibleLine(r))
+						ILineSymbol layer = multiLayerSymbol.get_Layer(index);
+						if (!(layer is IMarkerLineSymbol) && !(layer is IPictureLineSymbol) && !SymbolExportHelper.IsInvisibleLine(layer))
 						{
-							o.Add(r);
+							layers.Add(layer);
 						}
 					}
 				}
 			}
-			if (!o.Any())
+			if (!layers.Any())
 			{
-				o.Add(m);
+				layers.Add(symbol);
 			}
-			return o;
+			return layers;
 		}
 	}
 }
