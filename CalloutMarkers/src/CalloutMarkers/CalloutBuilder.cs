@@ -104,7 +104,7 @@ namespace CalloutMarkers
 				Vector2D upperRight = lowerLeft.AddXY(boxWidth, boxHeight);
 				// Degrees become radians here; each corner is rotated about the label position,
 				// not the box centre.
-				double angle = (display.GetTextAngle(textSymbol) * 3.1415926535897931) / 180;
+				double angle = (display.GetTextAngle(textSymbol) * Math.PI) / 180;
 				lowerLeft = lowerLeft.RotateAround(angle, origin);
 				lowerRight = lowerRight.RotateAround(angle, origin);
 				upperRight = upperRight.RotateAround(angle, origin);

@@ -75,7 +75,7 @@ namespace CalloutMarkers
 					ringClass.AddPoint(vertex, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					// Flag 128 marks the last point of a figure; a ring is kept only when it has
 					// at least three points, and points of an unclosed final figure are left out.
-					if ((graphicsPath.PathTypes[index] & 128) != 0 && ringClass.PointCount > 2)
+					if ((graphicsPath.PathTypes[index] & (byte)PathPointType.CloseSubpath) != 0 && ringClass.PointCount > 2)
 					{
 						((IRing)ringClass).Close();
 						object before = Type.Missing;
@@ -89,7 +89,7 @@ namespace CalloutMarkers
 			((ITransform2D)polygon).Move(point.X + symbol.XOffset * display.GetDisplayUnitScale(), point.Y + symbol.YOffset * display.GetDisplayUnitScale());
 			// The rotation is about the symbol point, after the offset move, so offset markers
 			// swing around the point.
-			double num = (display.GetCharacterAngle(symbol) * 3.1415926535897931) / 180;
+			double num = (display.GetCharacterAngle(symbol) * Math.PI) / 180;
 			((ITransform2D)polygon).Rotate(point, num);
 			((ITopologicalOperator)polygon).Simplify();
 			if (!polygon.IsEmpty)
@@ -121,8 +121,8 @@ namespace CalloutMarkers
 					{
 						pointCollection.AddPoint(new PointClass()
 						{
-							X = Math.Sin(6.2831853071795862 * ((double)(i % 16) / 16)) * (size / 2),
-							Y = Math.Cos(6.2831853071795862 * ((double)(i % 16) / 16)) * (size / 2)
+							X = Math.Sin(2 * Math.PI * ((double)(i % 16) / 16)) * (size / 2),
+							Y = Math.Cos(2 * Math.PI * ((double)(i % 16) / 16)) * (size / 2)
 						}, ref MapHelpers.MissingValue, ref MapHelpers.MissingValue);
 					}
 					break;
@@ -235,7 +235,7 @@ namespace CalloutMarkers
 						{
 							X = 0,
 							Y = 0
-						}, 0.78539816339744828);
+						}, Math.PI / 4);
 					}
 					break;
 				}
@@ -275,7 +275,7 @@ namespace CalloutMarkers
 			// A zero angle skips the rotation.
 			if (num1 != 0)
 			{
-				((ITransform2D)polygonClass).Rotate(point, (num1 * 3.1415926535897931) / 180);
+				((ITransform2D)polygonClass).Rotate(point, (num1 * Math.PI) / 180);
 			}
 			((ITopologicalOperator)polygonClass).Simplify();
 			if (polygonClass.IsEmpty)
@@ -321,7 +321,7 @@ namespace CalloutMarkers
 			double num = display.GetArrowAngle(symbol);
 			if (num != 0)
 			{
-				((ITransform2D)polygonClass).Rotate(point, (num * 3.1415926535897931) / 180);
+				((ITransform2D)polygonClass).Rotate(point, (num * Math.PI) / 180);
 			}
 			((ITopologicalOperator)polygonClass).Simplify();
 			if (polygonClass.IsEmpty)
