@@ -12,10 +12,6 @@ namespace CalloutMarkers
 	/// </summary>
 	internal class MarkerPolygonFactory
 	{
-		public MarkerPolygonFactory()
-		{
-		}
-
 		/// <summary>
 		/// Returns null when the glyph yields no closed outline.
 		/// </summary>
@@ -298,7 +294,6 @@ namespace CalloutMarkers
 				SpatialReference = point.SpatialReference
 			};
 			IPointCollection pointCollection = (IPointCollection)polygonClass;
-			_ = symbol.Style;
 			pointCollection.AddPoint(new PointClass()
 			{
 				X = 0,
