@@ -17,8 +17,8 @@ using netDxf.Tables;
 namespace CalloutMarkers
 {
 	/// <summary>
-	/// Static helpers for exporting ArcObjects symbols and layers to DXF. The name cache in lastName and
-	/// lastSanitizedName is shared static state with no locking.
+	/// Static helpers for exporting ArcObjects symbols and layers to DXF. The name cache in
+	/// lastName and lastSanitizedName is shared static state with no locking.
 	/// </summary>
 	internal class SymbolExportHelper
 	{
@@ -121,8 +121,8 @@ namespace CalloutMarkers
 				name = StringTable.StringEntry222();
 			}
 			// The last input and its result are cached, so repeating the same name skips the work.
-			// The length is capped at 200 characters before characters in replacedChars are replaced with
-			// '_'.
+			// The length is capped at 200 characters before characters in replacedChars are replaced
+			// with '_'.
 			if (name != SymbolExportHelper.lastName)
 			{
 				SymbolExportHelper.lastName = name;
