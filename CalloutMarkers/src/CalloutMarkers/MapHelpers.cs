@@ -166,11 +166,9 @@ namespace CalloutMarkers
     {
       foreach (IPoint point in points)
       {
-        IPointCollection targetCollection = pointCollection;
-        IPoint pointToAdd = point;
         object before = Type.Missing;
         object after = Type.Missing;
-        targetCollection.AddPoint(pointToAdd, ref before, ref after);
+        pointCollection.AddPoint(point, ref before, ref after);
       }
     }
 
@@ -181,11 +179,9 @@ namespace CalloutMarkers
     {
       foreach (IPoint point in points)
       {
-        IPointCollection targetCollection = pointCollection;
-        IPoint pointToAdd = point.ClonePoint();
         object before = Type.Missing;
         object after = Type.Missing;
-        targetCollection.AddPoint(pointToAdd, ref before, ref after);
+        pointCollection.AddPoint(point.ClonePoint(), ref before, ref after);
       }
     }
 
@@ -230,9 +226,9 @@ namespace CalloutMarkers
     /// </summary>
     public static void DensifyCurve(IPolycurve polyline)
     {
-      bool REsult = false;
-      ((ISegmentCollection) polyline).HasNonLinearSegments(ref REsult);
-      if (!REsult)
+      bool hasNonLinear = false;
+      ((ISegmentCollection) polyline).HasNonLinearSegments(ref hasNonLinear);
+      if (!hasNonLinear)
         return;
       // The allowed deviation is a thousandth of the larger envelope side. For example, a 2000 x
       // 500 extent gives 2. Passing double.MaxValue as segment length leaves deviation as the only
