@@ -85,8 +85,8 @@ namespace CalloutMarkers
 			((ITransform2D)polygon).Move(point.X + symbol.XOffset * display.GetDisplayUnitScale(), point.Y + symbol.YOffset * display.GetDisplayUnitScale());
 			// The rotation is about the symbol point, after the offset move, so offset markers
 			// swing around the point.
-			double num = (display.GetCharacterAngle(symbol) * Math.PI) / 180;
-			((ITransform2D)polygon).Rotate(point, num);
+			double angle = (display.GetCharacterAngle(symbol) * Math.PI) / 180;
+			((ITransform2D)polygon).Rotate(point, angle);
 			((ITopologicalOperator)polygon).Simplify();
 			if (!polygon.IsEmpty)
 			{
@@ -267,11 +267,11 @@ namespace CalloutMarkers
 			}
 			((ITopologicalOperator)polygonClass).Simplify();
 			((ITransform2D)polygonClass).Move(point.X + symbol.XOffset * display.GetDisplayUnitScale(), point.Y + symbol.YOffset * display.GetDisplayUnitScale());
-			double num1 = display.GetSimpleMarkerAngle(symbol);
+			double angle = display.GetSimpleMarkerAngle(symbol);
 			// A zero angle skips the rotation.
-			if (num1 != 0)
+			if (angle != 0)
 			{
-				((ITransform2D)polygonClass).Rotate(point, (num1 * Math.PI) / 180);
+				((ITransform2D)polygonClass).Rotate(point, (angle * Math.PI) / 180);
 			}
 			((ITopologicalOperator)polygonClass).Simplify();
 			if (polygonClass.IsEmpty)
@@ -313,10 +313,10 @@ namespace CalloutMarkers
 			((ITransform2D)polygonClass).Move(point.X + symbol.XOffset * display.GetDisplayUnitScale(), point.Y + symbol.YOffset * display.GetDisplayUnitScale());
 			// Like the other markers, the angle is in degrees and the rotation is about the symbol
 			// point rather than the offset position.
-			double num = display.GetArrowAngle(symbol);
-			if (num != 0)
+			double angle = display.GetArrowAngle(symbol);
+			if (angle != 0)
 			{
-				((ITransform2D)polygonClass).Rotate(point, (num * Math.PI) / 180);
+				((ITransform2D)polygonClass).Rotate(point, (angle * Math.PI) / 180);
 			}
 			((ITopologicalOperator)polygonClass).Simplify();
 			if (polygonClass.IsEmpty)
