@@ -97,9 +97,9 @@ namespace CalloutMarkers
 		/// </summary>
 		public Vector2D Rotate(double theta)
 		{
-			double num = Math.Cos(theta);
-			double num2 = Math.Sin(theta);
-			return new Vector2D(X * num - Y * num2, X * num2 + Y * num);
+			double cos = Math.Cos(theta);
+			double sin = Math.Sin(theta);
+			return new Vector2D(X * cos - Y * sin, X * sin + Y * cos);
 		}
 
 		public Vector2D RotateAround(double angle, Vector2D pFrom)
@@ -177,16 +177,16 @@ namespace CalloutMarkers
 
 		public static double Distance(Vector2D pPoint1, Vector2D pPoint2)
 		{
-			double num = pPoint1.X - pPoint2.X;
-			double num2 = pPoint1.Y - pPoint2.Y;
-			return Math.Sqrt(num * num + num2 * num2);
+			double dx = pPoint1.X - pPoint2.X;
+			double dy = pPoint1.Y - pPoint2.Y;
+			return Math.Sqrt(dx * dx + dy * dy);
 		}
 
 		public double DistanceTo(Vector2D pPoint2)
 		{
-			double num = X - pPoint2.X;
-			double num2 = Y - pPoint2.Y;
-			return Math.Sqrt(num * num + num2 * num2);
+			double dx = X - pPoint2.X;
+			double dy = Y - pPoint2.Y;
+			return Math.Sqrt(dx * dx + dy * dy);
 		}
 
 		/// <summary>
